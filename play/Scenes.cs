@@ -208,7 +208,11 @@ public static class Scenes
 		GameObject fry = Item("fry", check, true);
 		GameObject cupcake1 = Item("cupcake1", check, true), cupcake2 = Item("cupcake2", check, true);
 		GameObject tomatoP = Host.Prefab("tomato"), lattuceP = Host.Prefab("lattuce");
-		foreach (GameObject t in new[] { tomatoP, lattuceP }) t.AddComponent<SpriteRenderer>();
+		foreach (GameObject t in new[] { tomatoP, lattuceP })
+		{
+			Tappable(t).AddComponent<SpriteRenderer>();
+			t.AddComponent<toppingHandling>();
+		}
 
 		// serving places
 		GameObject game = Obj(playMode, "game_data");
@@ -265,6 +269,7 @@ public static class Scenes
 			de.drinkMachine[k - 1] = Station(kitchen, "drink_machine" + k, new[] { spot, spot, spot }, s => s.drink_p = drink);
 		}
 		de.topping = new[] { Art(kitchen, "tomato"), Art(kitchen, "lattuce"), Art(kitchen, "ketchup") };
+		Tappable(de.topping[2]).AddComponent<toppingHandling>();
 		de.bugerLock = Children(kitchen, "burgerLock", 3);
 		de.hotdogLock = Children(kitchen, "hotdogLock", 3);
 		GameObject dustbin = Art(null, "Dustbin");

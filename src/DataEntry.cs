@@ -163,6 +163,7 @@ public class DataEntry : MonoBehaviour {
 
 		level_time = 0;
              levelTotal_customer=0;
+		serverdCustomer = 0;
 		burger_count=0;
 		burgerTom_count=0;
 		burgerLat_count=0;
@@ -852,6 +853,7 @@ public class DataEntry : MonoBehaviour {
 			    custOrder1=5;
 			    custOrder2=4;
 			    custOrder3=3;
+				levelItems_topping=new int[]{1,0,0};
 				break;
 		   case 10:
 
@@ -1181,8 +1183,8 @@ public class DataEntry : MonoBehaviour {
 						level_time =199;
 						istimeReset = false;
 					}
-				levelTotal_customer = 57;
-				total_order = 23;
+				levelTotal_customer = 23;
+				total_order = 57;
 				burger_count = 7;
 				burgerLat_count = 0;
 				burgerTom_count = 8;
@@ -1501,8 +1503,8 @@ public class DataEntry : MonoBehaviour {
 						level_time =235;
 						istimeReset = false;
 					}
-				levelTotal_customer = 99;
-				total_order = 41;
+				levelTotal_customer = 41;
+				total_order = 99;
 				burger_count = 8;
 				burgerLat_count = 8;
 				burgerTom_count = 12;
