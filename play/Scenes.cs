@@ -287,6 +287,9 @@ public static class Scenes
 		toppings.ketchup = de.topping[2];
 		toppings.DE = de;
 
+		// GameUIHandling starts before the opponent's side, which may start the level at once on a rejoin
+		GameUIHandling ui = UIRoot(de);
+
 		// the opponent's side
 		GameObject enemyObj = Obj(null, "PhotonViewNEnemy");
 		sendRPCAndHandleEnemy srpc = enemyObj.AddComponent<sendRPCAndHandleEnemy>();
@@ -311,8 +314,7 @@ public static class Scenes
 		Art(srpc.fryerMachine, "Fry_maker");
 		Art(srpc.fryerMachine, "Fry_maker/fry", false);
 		ready.SRPC = toppings.SRPC = srpc;
-
-		srpc.GUIH = UIRoot(de);
+		srpc.GUIH = ui;
 	}
 
 	static GameObject[] Places(GameObject parent, string path, float x, float y)

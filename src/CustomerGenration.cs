@@ -70,7 +70,8 @@ public class CustomerGenration : MonoBehaviour {
 	public void generate_Customer(int custNo) {
 		if (!GameUIHandling.isStopEverything) {
 			// Once the quota is reached, offline play ends the level only if no bill is still
-			// shown; online play resets the count and reloads the level data for another round.
+			// shown; online play resets the count, reloads the level data for another round and
+			// brings that round's first customer to this slot.
 			if (current_customerNo >= total_customer) {
 				if (GamePlayHandling.isOfflineMode) {
 					if (!isCashOnScreen ()) {
@@ -79,6 +80,7 @@ public class CustomerGenration : MonoBehaviour {
 				} else {
 					current_customerNo = 0;
 					GameObject.Find ("PlayMode").GetComponent<DataEntry> ().levelDataEntry (levelScreen_first.selectedLevel);
+					StartCoroutine (generate_Customer_enum (custNo));
 				}
 			} else {
 				StartCoroutine (generate_Customer_enum (custNo));

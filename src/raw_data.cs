@@ -608,7 +608,7 @@ public class raw_data : Photon.MonoBehaviour {
 		if (GamePlayHandling.isOfflineMode) {
 			sausageCount = PlayerPrefs.GetInt (requiredKey);
 		} else {
-			sausageCount = DE.burgerPlaceCount_online;
+			sausageCount = DE.hotdogPlaceCount_online;
 		}
 
 

@@ -224,8 +224,8 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
             items.GetComponent<BoxCollider>().enabled = false;
         }
         items.transform.position = pos;
-        // The item starts at zero scale, so it is not shown until something else sizes it.
-        items.transform.localScale = Vector3.zero;
+        // The copy takes the size the sender's item has.
+        items.transform.localScale = size;
         items.layer = LayerMask.NameToLayer("EnemyCamera");
         // Only direct children move to the enemy layer. Deeper descendants keep their own layer.
         if (items.transform.childCount > 0)

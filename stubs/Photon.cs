@@ -194,6 +194,7 @@ public static class PhotonServer
 	public static void Reset()
 	{
 		rooms.Clear(); sent.Clear(); queue.Clear();
+		opponent.NickName = "Opponent";
 		PhotonNetwork.room = null;
 		PhotonNetwork.connected = false;
 	}

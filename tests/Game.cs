@@ -16,6 +16,12 @@ public class Game
 	public Game(bool tutorialDone = true, int seed = 1)
 	{
 		UnityEngine.Random.InitState(seed);
+		// a fresh process: the statics the scripts keep across scenes start over
+		Engine.map_no = 0;
+		Engine.isConnecting = Engine.isPlayerDisconnected = Engine.isNoUserFound = Engine.MaintainDuplicacy = Engine.FirstCheckPrevious = false;
+		GamePlayHandling.isOfflineMode = true;
+		GamePlayHandling.JoinedRoomForceFully = false;
+		GamePlayHandling.otherScore = 0;
 		Commands.Out = output;
 		Commands.Start(null);
 		if (tutorialDone) PlayerPrefsX.SetBool("isTuotialActive", false);
@@ -35,6 +41,12 @@ public class Game
 	public string Text(string path) { return Get<UILabel>(path).text; }
 
 	public void Play(int level) { Do("level " + level, StartButton); }
+
+	/// <summary>Matchmaking on that map until the opponent has joined and PlayMode is loaded online.</summary>
+	public void Match(int map)
+	{
+		Do("map " + map, "press makeConnection Connect", "wait 0.1", "opponent join Bob", "wait 4");
+	}
 
 	/// <summary>An order item that an arrived customer waits for, or null.</summary>
 	public static Transform Wanted(string item = null)

@@ -11,7 +11,9 @@ public class LevelTests
 		Game g = new Game();
 		PlayerPrefs.SetInt("TikkiPanCount_first", 2);
 		PlayerPrefs.SetInt("TikkiPanUpgradeNo_first", 2);
+		DataEntry.serverdCustomer = 3;
 		g.Do("level 2");
+		Assert.Equal(0, DataEntry.serverdCustomer);
 		Assert.Equal("Level 2", g.Text("UI Root/target_panel/prompt/Ribbon/level_no"));
 		Assert.Equal(new[] { "6", "45", "45" }, new[] { "Customer/customer_lbl", "Timer/time_lbl", "Coins/coin_lbl" }.Select(p => g.Text("UI Root/target_panel/prompt/" + p)));
 		Assert.Equal(0, Time.timeScale);
@@ -23,6 +25,22 @@ public class LevelTests
 		DataEntry de = g.Get<DataEntry>("PlayMode");
 		Assert.Equal(9, de.customerItemsList.Count);
 		Assert.Equal(6, de.customerOrderNoList.Count);
+	}
+
+	[Fact]
+	public void EveryLevelHasAnOrderForEachCustomerAndTheToppingsItsOrdersNeed()
+	{
+		Game g = new Game();
+		g.Do("level 1");
+		DataEntry de = g.Get<DataEntry>("PlayMode");
+		for (int level = 1; level <= 51; level++)
+		{
+			de.customerItemsList.Clear();
+			de.customerOrderNoList.Clear();
+			de.levelDataEntry(level);
+			Assert.Equal(DataEntry.levelTotal_customer, de.customerOrderNoList.Count);
+			Assert.True(de.levelItems_topping[0] == 1 || !de.customerItemsList.Any(i => i == 2 || i == 3), "tomato, level " + level);
+		}
 	}
 
 	[Fact]
