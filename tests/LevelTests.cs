@@ -230,6 +230,29 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void SavedStarsAndUnlocksSurviveARestartAndANewWinAddsToThem()
+	{
+		string file = System.IO.Path.GetTempFileName();
+		System.IO.File.Delete(file);
+		try
+		{
+			Game g = new Game();
+			Commands.Start(file);
+			PlayerPrefsX.SetBool("isTuotialActive", false);
+			PlayerPrefsX.SetIntArray("starLevel_first", new[] { 3 }.Concat(new int[50]).ToArray());
+			PlayerPrefsX.SetBoolArray("unlockLevel_first", new[] { false, true }.Concat(new bool[49]).ToArray());
+			Commands.Start(file);
+			g.Play(2);
+			DataEntry.levelcurrent_earning = DataEntry.leveltarget;
+			g.Get<GameUIHandling>("UI Root").checkForLevelOver(1);
+			g.Do("wait 1");
+			Assert.StartsWith("3,1,0", PlayerPrefs.GetString("starLevel_first"));
+			Assert.StartsWith("0,1,1,0", PlayerPrefs.GetString("unlockLevel_first"));
+		}
+		finally { System.IO.File.Delete(file); }
+	}
+
+	[Fact]
 	public void WinBeforeAnUnlockLevelShowsTheNewItem()
 	{
 		Game g = new Game();
