@@ -179,7 +179,7 @@ public class LevelTests
 		g.Play(1);
 		g.Make(true);
 		g.Do("tap runTimeData/burger+tikki", "wait 0.5");
-		Assert.NotNull(g.Find("runTimeData/burger+tikki"));
+		Assert.True(g.Get<itemsHandling>("runTimeData/burger+tikki").isDropped);
 		Assert.True(g.WaitForOrder("burger+tikki"));
 		Transform order = Game.Wanted("burger+tikki");
 		CustomerHandling customer = order.parent.parent.GetComponent<CustomerHandling>();
