@@ -62,6 +62,8 @@ public static class Commands
 		if (label != null) s += " text=\"" + label.text + "\"";
 		SpriteRenderer sr = go.GetComponent<SpriteRenderer>();
 		if (sr != null && sr.sprite != null) s += " sprite=" + sr.sprite.name;
+		UI2DSprite ui = go.GetComponent<UI2DSprite>();
+		if (ui != null && ui.sprite2D != null) s += " sprite=" + ui.sprite2D.name;
 		AudioSource audio = go.GetComponent<AudioSource>();
 		if (audio != null && audio.isPlaying && audio.clip != null) s += " playing=" + audio.clip.name;
 		return s;

@@ -134,6 +134,7 @@ public static class Scenes
 
 		GameObject storeObj = Obj(null, "Store", false);
 		storeFirst_panel store = storeObj.AddComponent<storeFirst_panel>();
+		Placeholders(store);
 		store.food_items = Obj(storeObj, "FoodTab/food_items");
 		store.machine_items = Obj(storeObj, "MachineTab/machine_items");
 		store.piggy_items = Obj(storeObj, "PiggyTab/piggy_items");
@@ -141,12 +142,12 @@ public static class Scenes
 		for (int i = 0; i < foods.Length; i++)
 		{
 			GameObject row = Obj(store.food_items, (i + 1) + "_" + foods[i]);
-			ShopRow(row, 3, 3);
+			ShopRow(row, 3, 3, store.upgradeImg1);
 			if (i == 2 || i == 3 || i == 6 || i == 9 || i == 10) Label(row, "buyBtn/amount");
 		}
 		string[] machines = { "burgerPlaceCount", "hotdogPlaceCount", "burgerPanCount", "burgerPanUpgrade", "hotdogPanCount", "hotdogPanUpgrade", "fryerCount", "fryerUpgrade", "coffeeMachineUpgrade", "coffeeMachineCount" };
 		for (int i = 0; i < machines.Length; i++)
-			ShopRow(Obj(store.machine_items, (i + 1) + "_" + machines[i]), i < 9 ? 3 : 2, i < 9 ? 3 : 2);
+			ShopRow(Obj(store.machine_items, (i + 1) + "_" + machines[i]), i < 9 ? 3 : 2, i < 9 ? 3 : 2, store.upgradeImg1);
 		for (int i = 1; i <= 6; i++)
 		{
 			Button(store.piggy_items, i + "_pack/button");
@@ -158,7 +159,6 @@ public static class Scenes
 		store.TextFlyZone = popup;
 		store.Panel_Dialog = panelDialog;
 		store.PiggyLabels = Enumerable.Range(1, 6).Select(i => store.piggy_items.transform.Find(i + "_pack/price").GetComponent<UILabel>()).ToArray();
-		Placeholders(store);
 
 		GameObject refill = Obj(null, "CupcakeRefill");
 		for (int k = 1; k <= 2; k++)
@@ -173,14 +173,15 @@ public static class Scenes
 		}
 	}
 
-	static void ShopRow(GameObject row, int pips, int icons)
+	/// <summary>A store row at level 1: its first icon on, the others off, and every pip empty.</summary>
+	static void ShopRow(GameObject row, int pips, int icons, Sprite emptyPip)
 	{
 		Obj(row, "lock");
 		Label(Button(row, "button"), "amount");
 		Obj(row, "upgraded");
-		for (int i = 1; i <= pips; i++) Obj(row, "upgrade" + i).AddComponent<UI2DSprite>();
+		for (int i = 1; i <= pips; i++) Obj(row, "upgrade" + i).AddComponent<UI2DSprite>().sprite2D = emptyPip;
 		Obj(row, "description");
-		for (int i = 1; i <= icons; i++) Obj(row, "icon" + i).AddComponent<UI2DSprite>();
+		for (int i = 1; i <= icons; i++) Obj(row, "icon" + i, i == 1).AddComponent<UI2DSprite>();
 	}
 
 	// --- PlayMode ---

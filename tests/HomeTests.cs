@@ -62,7 +62,7 @@ public class HomeTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal(2, PlayerPrefs.GetInt("burgerUpdateNo_first"));
 		Assert.Equal("3000", g.Text("Store/FoodTab/food_items/1_burger/button/amount"));
-		Assert.True(g.Find("Store/FoodTab/food_items/1_burger/icon2").activeSelf);
+		Assert.Equal(new[] { false, true, false }, new[] { 1, 2, 3 }.Select(i => g.Find("Store/FoodTab/food_items/1_burger/icon" + i).activeSelf));
 		Assert.Equal("0", g.Text("Store/coin_lbl"));
 
 		g.Do("press Store fooditems_btn Store/FoodTab/food_items/2_tikki/button", "wait 0.3");
