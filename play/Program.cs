@@ -163,10 +163,10 @@ public static class Commands
 				PhotonServer.OpponentCreatesRoom(int.Parse(w[2]), props);
 				break;
 			case "join":
-				PhotonServer.OpponentJoins(w[2]);
+				if (!PhotonServer.OpponentJoins(w[2])) Out.WriteLine("the local player is in no room");
 				break;
 			case "leave":
-				PhotonServer.OpponentLeaves();
+				if (!PhotonServer.OpponentLeaves()) Out.WriteLine("the opponent is in no room");
 				break;
 			case "rpc":
 				if (!PhotonServer.OpponentSends(int.Parse(w[2]), w[3], w.Skip(4).ToArray())) Out.WriteLine("no view " + w[2] + " with " + w[3]);

@@ -131,6 +131,7 @@ public static class PhotonNetwork
 
 	public static void ConnectUsingSettings(string gameVersion)
 	{
+		if (connected) return;
 		connected = true;
 		PhotonServer.Callback("OnConnectedToPhoton");
 		PhotonServer.Callback("OnConnectedToMaster");
@@ -138,6 +139,7 @@ public static class PhotonNetwork
 
 	public static void JoinRandomRoom(ExitGames.Client.Photon.Hashtable expectedCustomRoomProperties, byte expectedMaxPlayers)
 	{
+		if (room != null) return;
 		Room match = PhotonServer.rooms.FirstOrDefault(r => r.IsOpen && r.IsVisible && r.PlayerCount < r.MaxPlayers
 			&& (expectedMaxPlayers == 0 || r.MaxPlayers == expectedMaxPlayers)
 			&& expectedCustomRoomProperties.Keys.Cast<object>().All(k => r.customProperties.ContainsKey(k) && Equals(r.customProperties[k], expectedCustomRoomProperties[k])));
@@ -153,6 +155,7 @@ public static class PhotonNetwork
 
 	public static void CreateRoom(string roomName, RoomOptions roomOptions, TypedLobby typedLobby)
 	{
+		if (room != null) return;
 		room = new Room { Name = roomName ?? Guid.NewGuid().ToString("N"), MaxPlayers = roomOptions.MaxPlayers, IsOpen = roomOptions.IsOpen, IsVisible = roomOptions.IsVisible };
 		if (roomOptions.CustomRoomProperties != null) room.SetCustomProperties(roomOptions.CustomRoomProperties);
 		room.players.Add(player);
@@ -229,18 +232,25 @@ public static class PhotonServer
 		return r;
 	}
 
-	/// <summary>The opponent enters the local player's room.</summary>
-	public static void OpponentJoins(string nickName)
+	/// <summary>The opponent enters the local player's room; false when the local player is in none.</summary>
+	public static bool OpponentJoins(string nickName)
 	{
+		if (PhotonNetwork.room == null) return false;
 		opponent.NickName = nickName;
 		PhotonNetwork.room.players.Add(opponent);
 		Callback("OnPhotonPlayerConnected", opponent);
+		return true;
 	}
 
-	public static void OpponentLeaves()
+	/// <summary>The opponent leaves the room it is in (a room left empty is gone); false when it is in none.</summary>
+	public static bool OpponentLeaves()
 	{
-		PhotonNetwork.room.players.Remove(opponent);
-		Callback("OnPhotonPlayerDisconnected", opponent);
+		Room r = rooms.FirstOrDefault(x => x.players.Contains(opponent));
+		if (r == null) return false;
+		r.players.Remove(opponent);
+		if (r.PlayerCount == 0) rooms.Remove(r);
+		if (r == PhotonNetwork.room) Callback("OnPhotonPlayerDisconnected", opponent);
+		return true;
 	}
 
 	/// <summary>
