@@ -148,15 +148,23 @@ public class CustomerHandling : MonoBehaviour {
 	[PunRPC]
 	void customerHeatlh(float currentHealth_temp, PhotonPlayer pp){
 		bar.transform.localScale = new Vector3 (1,currentHealth_temp/100,1);
-		// Remote copies only switch faces downward from the starting happy face, matching the
-		// local bands at 70 and 40.
-		if (currentHealth_temp > 40 && currentHealth_temp <= 70) {
+		// Remote copies switch faces by the same bands at 70 and 40 as the local customer.
+		if (currentHealth_temp > 70) {
+			expression.transform.Find ("exp1").gameObject.SetActive (true);
+			expression.transform.Find ("exp2").gameObject.SetActive (false);
+			expression.transform.Find ("exp3").gameObject.SetActive (false);
+
+			OrderPrompt.transform.Find ("smile1").gameObject.SetActive (true);
+			OrderPrompt.transform.Find ("smile2").gameObject.SetActive (false);
+			OrderPrompt.transform.Find ("smile3").gameObject.SetActive (false);
+		} else if (currentHealth_temp > 40 && currentHealth_temp <= 70) {
 			expression.transform.Find ("exp1").gameObject.SetActive (false);
 			expression.transform.Find ("exp2").gameObject.SetActive (true);
 			expression.transform.Find ("exp3").gameObject.SetActive (false);
 
 			OrderPrompt.transform.Find ("smile1").gameObject.SetActive (false);
 			OrderPrompt.transform.Find ("smile2").gameObject.SetActive (true);
+			OrderPrompt.transform.Find ("smile3").gameObject.SetActive (false);
 
 		} else if (currentHealth_temp <= 40) {
 			expression.transform.Find ("exp1").gameObject.SetActive (false);

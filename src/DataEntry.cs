@@ -1376,7 +1376,7 @@ public class DataEntry : MonoBehaviour {
 				burgerTomLat_count = 0;
 				drink_count = 8;
 				fry_count = 13;
-				sas_count = 4;
+				sas_count = 7;
 				sasTom_count = 9;
 			    cupcake1_count = 7;
 			    cupcake2_count = 8;

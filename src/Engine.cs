@@ -159,7 +159,7 @@ public class Engine : Photon.PunBehaviour
     public override void OnPhotonPlayerDisconnected(PhotonPlayer otherPlayer)
     {
         isPlayerDisconnected = true;
-        if (otherPlayer.NickName != string.Empty || otherPlayer.NickName != null)
+        if (otherPlayer.NickName != string.Empty && otherPlayer.NickName != null)
         {
             enemyName = otherPlayer.NickName;
         }
@@ -167,7 +167,7 @@ public class Engine : Photon.PunBehaviour
 
     public override void OnPhotonPlayerActivityChanged(PhotonPlayer otherPlayer)
     {
-        if (otherPlayer.NickName != string.Empty || otherPlayer.NickName != null)
+        if (otherPlayer.NickName != string.Empty && otherPlayer.NickName != null)
         {
             enemyName = otherPlayer.NickName;
         }
@@ -230,7 +230,7 @@ public class Engine : Photon.PunBehaviour
             // this is not offline mode
             GamePlayHandling.isOfflineMode = false;
 
-            if (player.NickName != string.Empty || player.NickName != null)
+            if (player.NickName != string.Empty && player.NickName != null)
             {
                 enemyName = player.NickName;
             }

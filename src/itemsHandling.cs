@@ -122,7 +122,7 @@ public class itemsHandling : Photon.PunBehaviour
         }
         // Online, only the owner runs the fill timer; the others learn readiness through the
         // changeImage RPC.
-        if (!GamePlayHandling.isOfflineMode && photoView.isOwnerActive)
+        if (!GamePlayHandling.isOfflineMode && photoView.isMine)
         {
             if (base.name == "drink")
             {

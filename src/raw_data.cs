@@ -138,14 +138,14 @@ public class raw_data : Photon.MonoBehaviour {
 
 	/// <summary>
 	/// A Unity object reference compares equal to null once it is destroyed, so a drink that has
-	/// been taken away is spawned again on the next physics step.
+	/// been taken away is spawned again on the next physics step, once drinkCall has made the first.
 	/// </summary>
 	void FixedUpdate(){
 		
 		if (this.name.Contains ("machine")) {
 
 
-			if (drink == null) {
+			if (drink == null && !IsInvoking ("drinkCall")) {
 				checkForDrink ();
 			}
 
@@ -286,6 +286,7 @@ public class raw_data : Photon.MonoBehaviour {
 
 			
 			CurrentDrinkTym = Maxtym;
+			StopCoroutine ("MakingDrinkTymCounter");
 			StartCoroutine ("MakingDrinkTymCounter");
 			FryDrinkTimer.SetActive (true);
 
@@ -777,7 +778,7 @@ public class raw_data : Photon.MonoBehaviour {
             SoundManager.Static.TableItemTapSoundPlay();
             if (!GamePlayHandling.isOfflineMode) {
 
-				if(DE.fryUpgradeNo_online - 1 > 0){
+				if(DE.fryUpgradeNo_online != 0){
 					fry1.GetComponent<SpriteRenderer> ().sprite = DE.fryUpgrade [DE.fryUpgradeNo_online - 1];
 				}
 
@@ -810,7 +811,7 @@ public class raw_data : Photon.MonoBehaviour {
 			}
             SoundManager.Static.TableItemTapSoundPlay();
             if (!GamePlayHandling.isOfflineMode) {
-				if(DE.fryUpgradeNo_online - 1 > 0){
+				if(DE.fryUpgradeNo_online != 0){
 					fry2.GetComponent<SpriteRenderer> ().sprite = DE.fryUpgrade [DE.fryUpgradeNo_online - 1];
 				}
 
@@ -844,7 +845,7 @@ public class raw_data : Photon.MonoBehaviour {
 			}
             SoundManager.Static.TableItemTapSoundPlay();
             if (!GamePlayHandling.isOfflineMode) {
-				if(DE.fryUpgradeNo_online - 1 > 0){
+				if(DE.fryUpgradeNo_online != 0){
 					fry3.GetComponent<SpriteRenderer> ().sprite = DE.fryUpgrade [DE.fryUpgradeNo_online - 1];
 				}
 

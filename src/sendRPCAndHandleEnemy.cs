@@ -372,9 +372,11 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
     {
 
         int[] nn = ParseUpgradeValues(ss);
-        // A missing or malformed string stops here, so the level is not started.
+        // A missing or malformed string stops here, so the level is not started; the send block
+        // is still cleared two seconds later.
         if (nn == null)
         {
+            Invoke("WaitForTwoSeconds", 2f);
             return;
         }
 

@@ -172,7 +172,7 @@ public class storeFirst_panel : MonoBehaviour
 						// parsed as the charge, so the shown price is the price paid.
 						gg.transform.Find("button/amount").GetComponent<UILabel>().text = fooditems_price[i, PlayerPrefs.GetInt(fooditems_key[i]) - 1].ToString();
 						
-						if (fooditems_price[i, PlayerPrefs.GetInt(fooditems_key[i]) - 1] <= PlayerPrefs.GetInt("Total_Cash"))
+						if (j == PlayerPrefs.GetInt(fooditems_key[i]) && fooditems_price[i, PlayerPrefs.GetInt(fooditems_key[i]) - 1] <= PlayerPrefs.GetInt("Total_Cash"))
 						{							
 							home.totalUpgradabale_items++;
 						}
@@ -291,7 +291,7 @@ public class storeFirst_panel : MonoBehaviour
                     {
                         gg.transform.Find("button/amount").GetComponent<UILabel>().text = machineitems_price[i, PlayerPrefs.GetInt(machineitem_key[i]) - 1].ToString();
 
-						if (machineitems_price[i, PlayerPrefs.GetInt(machineitem_key[i]) - 1] <= PlayerPrefs.GetInt("Total_Cash"))
+						if (j == PlayerPrefs.GetInt(machineitem_key[i]) && machineitems_price[i, PlayerPrefs.GetInt(machineitem_key[i]) - 1] <= PlayerPrefs.GetInt("Total_Cash"))
 						{							
 							home.totalUpgradabale_items++;
 						}
@@ -392,18 +392,18 @@ public class storeFirst_panel : MonoBehaviour
             }
 
             // The first fryer purchase (row 7, level now 1) also sets the fry machine upgrade
-            // (index 7) to 1. Only that row is then redrawn, and the fryer row itself is not.
+            // (index 7) to 1, and both rows are redrawn.
             if (clicked_level == 7 && PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) == 1)
             {
                 PlayerPrefs.SetInt(machineitem_key[clicked_level], 1);
 
-                machine_initialValue(clicked_level, clicked_level + 1);
+                machine_initialValue(clicked_level - 1, clicked_level + 1);
             }
             else if (clicked_level == 10 && PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) == 1)
             {
                 PlayerPrefs.SetInt(machineitem_key[clicked_level - 2], 1);
 
-                machine_initialValue(clicked_level - 2, clicked_level - 1);
+                machine_initialValue(clicked_level - 2, clicked_level);
             }
             else
             {

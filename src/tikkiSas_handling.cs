@@ -201,6 +201,13 @@ public class tikkiSas_handling : Photon.PunBehaviour
     {
         if (isready)
         {
+            // Remote copies never run rawReadyFunction, so the red ring starts here.
+            this.isReady = true;
+            CurrentTym = 100;
+            GreenCircle.SetActive(false);
+            RedCircle.SetActive(true);
+            StartCoroutine("StartBurningTimer");
+            StopCoroutine("StartMakingTimer");
             transform.Find("makingSmoke").gameObject.SetActive(false);
             GetComponent<Animator>().enabled = true;
             // The Animator state names are the upgrade numbers as text.
@@ -208,6 +215,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
         }
         if (isBurnt)
         {
+            Timer.SetActive(false);
             transform.Find("makingSmoke").gameObject.SetActive(false);
             transform.Find("burningSmoke").gameObject.SetActive(true);
             GetComponent<Animator>().enabled = false;
@@ -540,9 +548,10 @@ public class tikkiSas_handling : Photon.PunBehaviour
                     transform.Find("makingSmoke").gameObject.SetActive(false);
                     transform.Find("burningSmoke").gameObject.SetActive(false);
                     GetComponent<Animator>().enabled = false;
-                    // Retagged before the tween starts, so a second tap during the 0.05 s move
-                    // cannot pick this bun again.
+                    // Retagged and no longer tappable before the tween starts, so a second tap
+                    // during the 0.05 s move cannot send it to this or another bun.
                     pp.tag = "Filled+Tikki";
+                    isCanDrag = false;
                     Timer.SetActive(false);
                     LeanTween.move(gameObject, pp.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
                     {
@@ -623,6 +632,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
                     transform.Find("burningSmoke").gameObject.SetActive(false);
                     GetComponent<Animator>().enabled = false;
                     pp.tag = "Filled+Sas";
+                    isCanDrag = false;
                     Timer.SetActive(false);
                     LeanTween.move(gameObject, pp.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
                     {

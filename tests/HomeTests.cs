@@ -84,6 +84,12 @@ public class HomeTests
 		Assert.Equal(0f, g.Find("Store/MachineTab/machine_items").transform.localPosition.x);
 		Assert.Equal(-900f, g.Find("Store/FoodTab/food_items").transform.localPosition.x);
 		Assert.Equal("Pressed", g.Get<Animator>("Store/machine_btn").trigger);
+
+		// burger and burger places at level 2: each affordable row counts once
+		PlayerPrefs.SetInt("BurgerPlaceCount_first", 2);
+		PlayerPrefs.SetInt("Total_Cash", 5000);
+		g.Do("close Store", "open Store");
+		Assert.Equal(15, home.totalUpgradabale_items);
 	}
 
 	[Fact]

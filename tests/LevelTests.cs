@@ -39,6 +39,7 @@ public class LevelTests
 			de.customerOrderNoList.Clear();
 			de.levelDataEntry(level);
 			Assert.Equal(DataEntry.levelTotal_customer, de.customerOrderNoList.Count);
+			Assert.True(de.customerOrderNoList.Sum() == de.customerItemsList.Count, "items, level " + level);
 			Assert.True(de.levelItems_topping[0] == 1 || !de.customerItemsList.Any(i => i == 2 || i == 3), "tomato, level " + level);
 		}
 	}
@@ -117,6 +118,11 @@ public class LevelTests
 		Assert.Equal("burgerTikkiUpdate1", burger.GetComponent<SpriteRenderer>().sprite.name);
 		g.Make(false);
 		Assert.NotNull(g.Find("runTimeData/sausage+sas"));
+
+		PlayerPrefs.SetInt("BurgerPlaceCount_first", 2);
+		g.Play(1);
+		g.Do("tap kitchen/burger_bun", "tap kitchen/burger_bun", "tap kitchen/raw_tikki", "wait 6.2", "tap runTimeData/tikki", "tap runTimeData/tikki", "wait 0.3");
+		Assert.Equal(new[] { "burger", "burger+tikki" }, g.Find("runTimeData").transform.Cast<Transform>().Select(t => t.name).OrderBy(n => n));
 	}
 
 	[Fact]
@@ -145,7 +151,7 @@ public class LevelTests
 		PlayerPrefs.SetInt("drinkMachineUpgradeNo_first", 1);
 		g.Play(16);
 		Assert.False(g.Find("kitchen/drink_machine2").activeSelf);
-		g.Do("wait 0.1");
+		g.Do("wait 5.1");
 		itemsHandling drink = g.Get<itemsHandling>("runTimeData/drink");
 		Assert.False(drink.isCanDrag);
 		Assert.True(drink.transform.Find("fill_anim").GetComponent<AudioSource>().isPlaying);
