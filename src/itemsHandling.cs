@@ -1,7 +1,5 @@
-using System;
 using System.Collections;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Handles one servable item: waits until it is ready, then on tap serves it to the first waiting
@@ -34,7 +32,7 @@ public class itemsHandling : Photon.PunBehaviour
 
     public Sprite pickUpImg;
 
-    private PhotonView photoView;
+    private PhotonView photonView;
 
     private GameObject check;
 
@@ -56,7 +54,7 @@ public class itemsHandling : Photon.PunBehaviour
 
     private void Start()
     {
-        if (base.name.Contains("burger"))
+        if (name.Contains("burger"))
         {
             switch (PlaceNo)
             {
@@ -71,7 +69,7 @@ public class itemsHandling : Photon.PunBehaviour
                     break;
             }
         }
-        else if (base.name.Contains("sausage"))
+        else if (name.Contains("sausage"))
         {
             switch (PlaceNo)
             {
@@ -86,7 +84,7 @@ public class itemsHandling : Photon.PunBehaviour
                     break;
             }
         }
-        else if (base.name.Contains("fry"))
+        else if (name.Contains("fry"))
         {
             switch (PlaceNo)
             {
@@ -101,43 +99,43 @@ public class itemsHandling : Photon.PunBehaviour
                     break;
             }
         }
-        else if (((Object)base.transform).name == "cupcake1")
+        else if (transform.name == "cupcake1")
         {
             Place = GameObject.Find("PlayMode/game_data/readyToServe/cupcake1");
         }
-        else if (((Object)base.transform).name == "cupcake2")
+        else if (transform.name == "cupcake2")
         {
             Place = GameObject.Find("PlayMode/game_data/readyToServe/cupcake2");
         }
         DE = GameObject.Find("PlayMode").GetComponent<DataEntry>();
         count = 0;
-        initial_position = base.transform.position;
-        initial_layer = ((Renderer)((Component)base.transform).GetComponent<SpriteRenderer>()).sortingOrder;
-        initial_scale = base.transform.localScale;
+        initial_position = transform.position;
+        initial_layer = transform.GetComponent<SpriteRenderer>().sortingOrder;
+        initial_scale = transform.localScale;
         // The drag scale adds 0.1 to x and y, e.g. 1.0 gives 1.1, with z fixed at 1.
         Moving_Scale = new Vector3(initial_scale.x + 0.1f, initial_scale.y + 0.1f, 1f);
         if (!GamePlayHandling.isOfflineMode)
         {
-            photoView = GetComponent<PhotonView>();
+            photonView = GetComponent<PhotonView>();
         }
         // Online, only the owner runs the fill timer; the others learn readiness through the
         // changeImage RPC.
-        if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+        if (!GamePlayHandling.isOfflineMode && photonView.isMine)
         {
-            if (base.name == "drink")
+            if (name == "drink")
             {
                 makingKey = "DrinkMakingTime_first";
                 StartCoroutine("startDrinkMaking");
             }
         }
-        else if (GamePlayHandling.isOfflineMode && base.name == "drink")
+        else if (GamePlayHandling.isOfflineMode && name == "drink")
         {
             makingKey = "DrinkMakingTime_first";
             StartCoroutine("startDrinkMaking");
         }
         if (GamePlayHandling.isOfflineMode)
         {
-            if (base.name == "drink")
+            if (name == "drink")
             {
                 // A stored upgrade number of 0 keeps the prefab sprite; otherwise it is a 1-based
                 // index into the upgrade array.
@@ -145,53 +143,53 @@ public class itemsHandling : Photon.PunBehaviour
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.drinkUpgrade[PlayerPrefs.GetInt("drinkUpdateNo_first") - 1];
                 }
-                ((Component)base.transform.Find("fill_anim")).gameObject.SetActive(true);
-                ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().clip = SoundManager.Static.CoffeeFillSound;
-                ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().loop = true;
+                transform.Find("fill_anim").gameObject.SetActive(true);
+                transform.Find("fill_anim").GetComponent<AudioSource>().clip = SoundManager.Static.CoffeeFillSound;
+                transform.Find("fill_anim").GetComponent<AudioSource>().loop = true;
                 if (PlayerPrefs.GetInt("music_on", 1) == 1)
                 {
-                    ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Play();
+                    transform.Find("fill_anim").GetComponent<AudioSource>().Play();
                 }
                 else
                 {
-                    ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Stop();
+                    transform.Find("fill_anim").GetComponent<AudioSource>().Stop();
                 }
             }
-            else if (base.name == "fry" && PlayerPrefs.GetInt("fryUpdateNo_first") != 0)
+            else if (name == "fry" && PlayerPrefs.GetInt("fryUpdateNo_first") != 0)
             {
                 GetComponent<SpriteRenderer>().sprite = DE.fryUpgrade[PlayerPrefs.GetInt("fryUpdateNo_first") - 1];
             }
         }
-        else if (base.name == "drink")
+        else if (name == "drink")
         {
             if (DE.drinkUpgradeNo_online != 0)
             {
                 GetComponent<SpriteRenderer>().sprite = DE.drinkUpgrade[DE.drinkUpgradeNo_online - 1];
             }
-            ((Component)base.transform.Find("fill_anim")).gameObject.SetActive(true);
-            ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().clip = SoundManager.Static.CoffeeFillSound;
-            ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().loop = true;
+            transform.Find("fill_anim").gameObject.SetActive(true);
+            transform.Find("fill_anim").GetComponent<AudioSource>().clip = SoundManager.Static.CoffeeFillSound;
+            transform.Find("fill_anim").GetComponent<AudioSource>().loop = true;
             if (PlayerPrefs.GetInt("music_on", 1) == 1)
             {
-                ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Play();
+                transform.Find("fill_anim").GetComponent<AudioSource>().Play();
             }
             else
             {
-                ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Stop();
+                transform.Find("fill_anim").GetComponent<AudioSource>().Stop();
             }
         }
-        else if (base.name == "fry" && DE.fryUpgradeNo_online != 0)
+        else if (name == "fry" && DE.fryUpgradeNo_online != 0)
         {
             GetComponent<SpriteRenderer>().sprite = DE.fryUpgrade[DE.fryUpgradeNo_online - 1];
         }
         if (GamePlayHandling.isOfflineMode)
         {
-            if (base.name == "burger" || base.name == "sausage")
+            if (name == "burger" || name == "sausage")
             {
                 changeBurgerSasImg_local();
             }
         }
-        else if ((base.name == "burger" || base.name == "sausage") && photoView.isMine)
+        else if ((name == "burger" || name == "sausage") && photonView.isMine)
         {
             changeBurgerSasImg_local();
         }
@@ -211,20 +209,20 @@ public class itemsHandling : Photon.PunBehaviour
         }
         isCanDrag = true;
         count = 0;
-        ((Component)((Component)this).transform.Find("fill")).gameObject.SetActive(true);
-        ((Component)((Component)this).transform.Find("fill_anim")).gameObject.SetActive(false);
-        if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+        transform.Find("fill").gameObject.SetActive(true);
+        transform.Find("fill_anim").gameObject.SetActive(false);
+        if (!GamePlayHandling.isOfflineMode && photonView.isMine)
         {
             // Only the owner announces readiness; the others swap to the full cup through
             // changeImage, with the starting sorting order.
-            photoView.RPC("changeImage", PhotonTargets.Others, initial_layer, PhotonNetwork.player);
+            photonView.RPC("changeImage", PhotonTargets.Others, initial_layer, PhotonNetwork.player);
         }
         StopCoroutine("startDrinkMaking");
     }
 
     private void Update()
     {
-        if (base.name == "drink")
+        if (name == "drink")
         {
             // The fill sound follows the pause flag and music setting each frame, since either may
             // change while the drink fills.
@@ -232,19 +230,19 @@ public class itemsHandling : Photon.PunBehaviour
             {
                 if (PlayerPrefs.GetInt("music_on", 1) == 1)
                 {
-                    if (((Component)base.transform.Find("fill_anim")).gameObject.activeSelf && !((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().isPlaying)
+                    if (transform.Find("fill_anim").gameObject.activeSelf && !transform.Find("fill_anim").GetComponent<AudioSource>().isPlaying)
                     {
-                        ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Play();
+                        transform.Find("fill_anim").GetComponent<AudioSource>().Play();
                     }
                 }
-                else if (((Component)base.transform.Find("fill_anim")).gameObject.activeSelf && ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().isPlaying)
+                else if (transform.Find("fill_anim").gameObject.activeSelf && transform.Find("fill_anim").GetComponent<AudioSource>().isPlaying)
                 {
-                    ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Stop();
+                    transform.Find("fill_anim").GetComponent<AudioSource>().Stop();
                 }
             }
-            else if (((Component)base.transform.Find("fill_anim")).gameObject.activeSelf && ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().isPlaying)
+            else if (transform.Find("fill_anim").gameObject.activeSelf && transform.Find("fill_anim").GetComponent<AudioSource>().isPlaying)
             {
-                ((Component)base.transform.Find("fill_anim")).GetComponent<AudioSource>().Stop();
+                transform.Find("fill_anim").GetComponent<AudioSource>().Stop();
             }
         }
     }
@@ -252,19 +250,19 @@ public class itemsHandling : Photon.PunBehaviour
     [PunRPC]
     private void changeImage(int layer, PhotonPlayer pp)
     {
-        if (((Object)base.transform).name == "drink")
+        if (transform.name == "drink")
         {
-            ((Component)base.transform.Find("fill")).gameObject.SetActive(true);
-            ((Component)base.transform.Find("fill_anim")).gameObject.SetActive(false);
-            ((Renderer)((Component)base.transform.Find("fill")).GetComponent<SpriteRenderer>()).sortingOrder = layer + 1;
+            transform.Find("fill").gameObject.SetActive(true);
+            transform.Find("fill_anim").gameObject.SetActive(false);
+            transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = layer + 1;
         }
-        ((Renderer)((Component)base.transform).GetComponent<SpriteRenderer>()).sortingOrder = layer;
+        transform.GetComponent<SpriteRenderer>().sortingOrder = layer;
     }
 
     [PunRPC]
     private void destroyMe(PhotonPlayer pp)
     {
-        Object.Destroy(base.gameObject, 0.1f);
+        Destroy(gameObject, 0.1f);
     }
 
     private void OnMouseDown()
@@ -278,59 +276,57 @@ public class itemsHandling : Photon.PunBehaviour
         {
             // In the tutorial the order is lifted by 200 once, only when below 100, so repeated
             // taps do not keep raising it.
-            if (((Renderer)((Component)base.transform).GetComponent<SpriteRenderer>()).sortingOrder < 100)
+            if (transform.GetComponent<SpriteRenderer>().sortingOrder < 100)
             {
-                SpriteRenderer component = ((Component)base.transform).GetComponent<SpriteRenderer>();
-                ((Renderer)component).sortingOrder = ((Renderer)component).sortingOrder + 200;
+                SpriteRenderer component = transform.GetComponent<SpriteRenderer>();
+                component.sortingOrder = component.sortingOrder + 200;
             }
         }
         else
         {
-            ((Renderer)((Component)base.transform).GetComponent<SpriteRenderer>()).sortingOrder = pickUpLayer;
+            transform.GetComponent<SpriteRenderer>().sortingOrder = pickUpLayer;
         }
-        if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+        if (!GamePlayHandling.isOfflineMode && photonView.isMine)
         {
-            photoView.RPC("changeImage", PhotonTargets.Others, pickUpLayer, PhotonNetwork.player);
+            photonView.RPC("changeImage", PhotonTargets.Others, pickUpLayer, PhotonNetwork.player);
         }
         // The drink's fill sprite is kept one order above the cup so it still draws on top after
         // pick-up.
-        if (base.name == "drink")
+        if (name == "drink")
         {
-            ((Renderer)((Component)base.transform.Find("fill")).GetComponent<SpriteRenderer>()).sortingOrder = pickUpLayer + 1;
+            transform.Find("fill").GetComponent<SpriteRenderer>().sortingOrder = pickUpLayer + 1;
         }
-        else if (base.name.Contains("burger"))
+        else if (name.Contains("burger"))
         {
             // Rebuilds the name from visible toppings, e.g. tikki and tomato shown gives
             // "burger+tikki+tomato", which is what order slots are matched against.
-            string text = string.Empty;
-            text = "burger";
-            if (((Component)base.transform.Find("tikki")).gameObject.activeSelf)
+            string text = "burger";
+            if (transform.Find("tikki").gameObject.activeSelf)
             {
                 text += "+tikki";
             }
-            if (((Component)base.transform.Find("tomato")).gameObject.activeSelf)
+            if (transform.Find("tomato").gameObject.activeSelf)
             {
                 text += "+tomato";
             }
-            if (((Component)base.transform.Find("lattuce")).gameObject.activeSelf)
+            if (transform.Find("lattuce").gameObject.activeSelf)
             {
                 text += "+lattuce";
             }
-            base.name = text;
+            name = text;
         }
-        else if (base.name.Contains("sausage"))
+        else if (name.Contains("sausage"))
         {
-            string text2 = string.Empty;
-            text2 = "sausage";
-            if (((Component)base.transform.Find("sas")).gameObject.activeSelf)
+            string text2 = "sausage";
+            if (transform.Find("sas").gameObject.activeSelf)
             {
                 text2 += "+sas";
             }
-            if (((Component)base.transform.Find("sauce")).gameObject.activeSelf)
+            if (transform.Find("sauce").gameObject.activeSelf)
             {
                 text2 += "+sauce";
             }
-            base.name = text2;
+            name = text2;
         }
         OnClickCallBack();
     }
@@ -341,23 +337,23 @@ public class itemsHandling : Photon.PunBehaviour
         {
             return;
         }
-        base.transform.localScale = initial_scale;
+        transform.localScale = initial_scale;
         // With no target reached, the item stays put and plays a bounce; cupcakes fall back to
         // order 0.
         if (!isCollide)
         {
             isDropped = true;
-            if (((Object)base.transform).name == "cupcake1" || ((Object)base.transform).name == "cupcake2")
+            if (transform.name == "cupcake1" || transform.name == "cupcake2")
             {
-                ((Renderer)GetComponent<SpriteRenderer>()).sortingOrder = 0;
+                GetComponent<SpriteRenderer>().sortingOrder = 0;
             }
-            StartCoroutine(scale_obj(base.gameObject, base.transform.localScale.x));
+            StartCoroutine(scale_obj(gameObject, transform.localScale.x));
             return;
         }
         isDropped = false;
         // A served order slot is hidden; the dustbin instead gets its closed sprite and its own
         // check.
-        if (((Object)selected_obj).name != "Dustbin")
+        if (selected_obj.name != "Dustbin")
         {
             selected_obj.tag = "served";
             selected_obj.SetActive(false);
@@ -374,20 +370,20 @@ public class itemsHandling : Photon.PunBehaviour
         {
             selectedCustomer.GetComponent<CustomerHandling>().checkServedItem();
         }
-        if (PlayerPrefsX.GetBool("isTuotialActive") && base.name.Contains("burger"))
+        if (PlayerPrefsX.GetBool("isTuotialActive") && name.Contains("burger"))
         {
-            ((Component)GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut8")).gameObject.SetActive(false);
-            ((Component)GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut9")).gameObject.SetActive(true);
+            GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut8").gameObject.SetActive(false);
+            GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut9").gameObject.SetActive(true);
         }
-        if (PlayerPrefsX.GetBool("isTuotialActive") && base.name.Contains("sausage"))
+        if (PlayerPrefsX.GetBool("isTuotialActive") && name.Contains("sausage"))
         {
-            ((Component)GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut16")).gameObject.SetActive(false);
-            ((Component)GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut17")).gameObject.SetActive(true);
+            GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut16").gameObject.SetActive(false);
+            GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut17").gameObject.SetActive(true);
         }
         // The owner tells the others to drop their copy, which they destroy after 0.1 s.
-        if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+        if (!GamePlayHandling.isOfflineMode && photonView.isMine)
         {
-            photoView.RPC("destroyMe", PhotonTargets.Others, PhotonNetwork.player);
+            photonView.RPC("destroyMe", PhotonTargets.Others, PhotonNetwork.player);
         }
         // The sprite and drink fill are hidden first so nothing shows during the frame before
         // Destroy takes effect.
@@ -395,11 +391,11 @@ public class itemsHandling : Photon.PunBehaviour
         {
             GetComponent<SpriteRenderer>().enabled = false;
         }
-        if (((Object)base.transform).name == "drink")
+        if (transform.name == "drink")
         {
-            ((Component)base.transform.Find("fill")).gameObject.SetActive(false);
+            transform.Find("fill").gameObject.SetActive(false);
         }
-        Object.Destroy(base.gameObject);
+        Destroy(gameObject);
     }
 
     public void OnClickCallBack()
@@ -456,22 +452,22 @@ public class itemsHandling : Photon.PunBehaviour
         {
             foreach (GameObject customer in CustomerGenration.CustomerList)
             {
-                if (customer.GetComponent<CustomerHandling>().isTimeOut || !((Component)customer.transform.Find("Order")).gameObject.activeSelf)
+                if (customer.GetComponent<CustomerHandling>().isTimeOut || !customer.transform.Find("Order").gameObject.activeSelf)
                 {
                     continue;
                 }
-                foreach (Transform item in ((Component)customer.transform.Find("Order")).transform)
+                foreach (Transform item in customer.transform.Find("Order"))
                 {
                     // Matching is by exact GameObject name, so the item's name must already carry
                     // its toppings (set on tap) and equal the order slot's name; slots tagged
                     // "served" are skipped so two items never fill one slot.
-                    if (!(base.name == ((Object)item).name) || !((Component)item).gameObject.activeSelf || !(((Component)item).tag != "served"))
+                    if (name != item.name || !item.gameObject.activeSelf || item.tag == "served")
                     {
                         continue;
                     }
-                    selected_obj = ((Component)item).gameObject;
+                    selected_obj = item.gameObject;
                     selectedCustomer = customer;
-                    ((Component)item).tag = "served";
+                    item.tag = "served";
                     ConditionSuccess(selected_obj);
                     return;
                 }
@@ -485,38 +481,38 @@ public class itemsHandling : Photon.PunBehaviour
     private void ConditionSuccess(GameObject Goal)
     {
         // Frees the item's place so a new one can be made there; drinks have no place to free.
-        if (base.name.Contains("burger") || base.name.Contains("sausage") || base.name.Contains("fry") || base.name.Contains("cupcake1") || base.name.Contains("cupcake2"))
+        if (name.Contains("burger") || name.Contains("sausage") || name.Contains("fry") || name.Contains("cupcake1") || name.Contains("cupcake2"))
         {
             Place.tag = "Empty";
         }
-        if (((Object)base.transform).name == "cupcake1")
+        if (transform.name == "cupcake1")
         {
             // Cupcake stock is stored in PlayerPrefs and goes down by one per serve, with no lower
             // bound here.
             PlayerPrefs.SetInt("cupcake1_count", PlayerPrefs.GetInt("cupcake1_count") - 1);
         }
-        if (((Object)base.transform).name == "cupcake2")
+        if (transform.name == "cupcake2")
         {
             PlayerPrefs.SetInt("cupcake2_count", PlayerPrefs.GetInt("cupcake2_count") - 1);
         }
-        base.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+        transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
         // isCollide is set only when the 0.2 s move ends, so checkAfterDrop then removes the item
         // instead of bouncing it.
-        LeanTween.move(base.gameObject, Goal.transform.position, 0.2f).setOnComplete((Action)delegate
+        LeanTween.move(gameObject, Goal.transform.position, 0.2f).setOnComplete(() =>
         {
             isCollide = true;
             isDropped = false;
-            check = Object.Instantiate(Check);
+            check = Instantiate(Check);
             check.transform.parent = Goal.transform.parent;
             // The check mark sits 0.12 units left of the slot; it scales up, fades out over 0.2 s
             // each, then is destroyed.
             check.transform.position = new Vector3(Goal.transform.position.x - 0.12f, Goal.transform.position.y, Goal.transform.position.z);
-            ((Object)check.transform).name = "Check";
-            LeanTween.scale(check, new Vector3(0.05f, 0.05f, 1f), 0.2f).setOnComplete((Action)delegate
+            check.transform.name = "Check";
+            LeanTween.scale(check, new Vector3(0.05f, 0.05f, 1f), 0.2f).setOnComplete(() =>
             {
-                LeanTween.alpha(check, 0f, 0.2f).setOnComplete((Action)delegate
+                LeanTween.alpha(check, 0f, 0.2f).setOnComplete(() =>
                 {
-                    Object.Destroy(check, 0f);
+                    Destroy(check, 0f);
                 });
             });
             checkAfterDrop();
@@ -527,13 +523,13 @@ public class itemsHandling : Photon.PunBehaviour
     {
         // Only burgers and hotdogs can be binned; for other items a double tap acts like a single
         // tap.
-        if (base.name.Contains("burger") || base.name.Contains("sausage"))
+        if (name.Contains("burger") || name.Contains("sausage"))
         {
             // The bun place is freed at the start of the bin move, before the item is destroyed.
             Place.tag = "Empty";
             selected_obj = DE.Dustbin;
             selected_obj.gameObject.GetComponent<SpriteRenderer>().sprite = DE.dustbinOpen;
-            LeanTween.move(base.gameObject, DE.Dustbin.transform.position, 0.15f).setEase(LeanTweenType.linear).setOnComplete((Action)delegate
+            LeanTween.move(gameObject, DE.Dustbin.transform.position, 0.15f).setEase(LeanTweenType.linear).setOnComplete(() =>
             {
                 // During the tutorial the item is destroyed without checkAfterDrop, so no customer
                 // is checked, no tutorial step advances and no destroy RPC is sent.
@@ -549,7 +545,7 @@ public class itemsHandling : Photon.PunBehaviour
                 }
                 // Destroy is called here even after checkAfterDrop already called it; destroying
                 // twice in the same frame is harmless in Unity.
-                Object.Destroy(base.gameObject, 0f);
+                Destroy(gameObject, 0f);
             });
         }
         else
@@ -620,131 +616,129 @@ public class itemsHandling : Photon.PunBehaviour
     {
         // The scale is reset first so a resize while dragging does not carry over into the rebuilt
         // look.
-        base.transform.localScale = initial_scale;
-        if (base.name.Contains("burger"))
+        transform.localScale = initial_scale;
+        if (name.Contains("burger"))
         {
-            string text = string.Empty;
-            text = "burger";
-            if (((Component)base.transform.Find("tikki")).gameObject.activeSelf)
+            string text = "burger";
+            if (transform.Find("tikki").gameObject.activeSelf)
             {
                 text += "+tikki";
             }
-            if (((Component)base.transform.Find("tomato")).gameObject.activeSelf)
+            if (transform.Find("tomato").gameObject.activeSelf)
             {
                 text += "+tomato";
             }
-            if (((Component)base.transform.Find("lattuce")).gameObject.activeSelf)
+            if (transform.Find("lattuce").gameObject.activeSelf)
             {
                 text += "+lattuce";
             }
-            base.name = text;
+            name = text;
             if (GamePlayHandling.isOfflineMode)
             {
-                if (base.name == "burger")
+                if (name == "burger")
                 {
                     // Offline, the upgrade level is the stored 1-based value; a stored 0 would
                     // index -1 and throw.
                     GetComponent<SpriteRenderer>().sprite = DE.burgerUpdate[PlayerPrefs.GetInt("burgerUpdateNo_first") - 1];
                 }
-                else if (base.name == "burger+tikki")
+                else if (name == "burger+tikki")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTikkiUpdate[PlayerPrefs.GetInt("burgerUpdateNo_first") - 1];
                 }
-                else if (base.name == "burger+tikki+lattuce")
+                else if (name == "burger+tikki+lattuce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerLattuceUpgrade[PlayerPrefs.GetInt("burgerUpdateNo_first") - 1];
                 }
-                else if (base.name == "burger+tikki+tomato")
+                else if (name == "burger+tikki+tomato")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTomatoUpgrade[PlayerPrefs.GetInt("burgerUpdateNo_first") - 1];
                 }
-                else if (base.name == "burger+tikki+tomato+lattuce")
+                else if (name == "burger+tikki+tomato+lattuce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTomLatUpgrade[PlayerPrefs.GetInt("burgerUpdateNo_first") - 1];
                 }
             }
             else
             {
-                if (base.name == "burger")
+                if (name == "burger")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerUpdate[DE.burgerUpdateNo_online - 1];
                 }
-                else if (base.name == "burger+tikki")
+                else if (name == "burger+tikki")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTikkiUpdate[DE.burgerUpdateNo_online - 1];
                 }
-                else if (base.name == "burger+tikki+lattuce")
+                else if (name == "burger+tikki+lattuce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerLattuceUpgrade[DE.burgerUpdateNo_online - 1];
                 }
-                else if (base.name == "burger+tikki+tomato")
+                else if (name == "burger+tikki+tomato")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTomatoUpgrade[DE.burgerUpdateNo_online - 1];
                 }
-                else if (base.name == "burger+tikki+tomato+lattuce")
+                else if (name == "burger+tikki+tomato+lattuce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.burgerTomLatUpgrade[DE.burgerUpdateNo_online - 1];
                 }
-                if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+                if (!GamePlayHandling.isOfflineMode && photonView.isMine)
                 {
-                    photoView.RPC("changeBurgerSasImg", PhotonTargets.Others, base.name, DE.burgerUpdateNo_online, PhotonNetwork.player);
+                    photonView.RPC("changeBurgerSasImg", PhotonTargets.Others, name, DE.burgerUpdateNo_online, PhotonNetwork.player);
                 }
             }
         }
-        else if (base.name.Contains("sausage"))
+        else if (name.Contains("sausage"))
         {
-            string text2 = string.Empty;
-            text2 = "sausage";
-            if (((Component)base.transform.Find("sas")).gameObject.activeSelf)
+            string text2 = "sausage";
+            if (transform.Find("sas").gameObject.activeSelf)
             {
                 text2 += "+sas";
             }
-            if (((Component)base.transform.Find("sauce")).gameObject.activeSelf)
+            if (transform.Find("sauce").gameObject.activeSelf)
             {
                 text2 += "+sauce";
             }
-            base.name = text2;
+            name = text2;
             if (GamePlayHandling.isOfflineMode)
             {
-                if (base.name == "sausage")
+                if (name == "sausage")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotdogUpdate[PlayerPrefs.GetInt("hotdogUpdateNo_first") - 1];
                 }
-                else if (base.name == "sausage+sas")
+                else if (name == "sausage+sas")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotDogSasUpdate[PlayerPrefs.GetInt("hotdogUpdateNo_first") - 1];
                 }
-                else if (base.name == "sausage+sas+sauce")
+                else if (name == "sausage+sas+sauce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotDogSasTomUpdate[PlayerPrefs.GetInt("hotdogUpdateNo_first") - 1];
                 }
             }
             else
             {
-                if (base.name == "sausage")
+                if (name == "sausage")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotdogUpdate[DE.hotdogUpdateNo_online - 1];
                 }
-                else if (base.name == "sausage+sas")
+                else if (name == "sausage+sas")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotDogSasUpdate[DE.hotdogUpdateNo_online - 1];
                 }
-                else if (base.name == "sausage+sas+sauce")
+                else if (name == "sausage+sas+sauce")
                 {
                     GetComponent<SpriteRenderer>().sprite = DE.hotDogSasTomUpdate[DE.hotdogUpdateNo_online - 1];
                 }
-                if (!GamePlayHandling.isOfflineMode && photoView.isMine)
+                if (!GamePlayHandling.isOfflineMode && photonView.isMine)
                 {
-                    photoView.RPC("changeBurgerSasImg", PhotonTargets.Others, base.name, DE.hotdogUpdateNo_online, PhotonNetwork.player);
+                    photonView.RPC("changeBurgerSasImg", PhotonTargets.Others, name, DE.hotdogUpdateNo_online, PhotonNetwork.player);
                 }
             }
         }
         // Offline tutorial only: lifted by 200 once, matching the tap handler, so it draws over
         // the tutorial overlay.
-        if (GamePlayHandling.isOfflineMode && PlayerPrefsX.GetBool("isTuotialActive") && ((Renderer)GetComponent<SpriteRenderer>()).sortingOrder < 100)
+        if (GamePlayHandling.isOfflineMode && PlayerPrefsX.GetBool("isTuotialActive") && GetComponent<SpriteRenderer>().sortingOrder < 100)
         {
             SpriteRenderer component = GetComponent<SpriteRenderer>();
-            ((Renderer)component).sortingOrder = ((Renderer)component).sortingOrder + 200;
+            component.sortingOrder = component.sortingOrder + 200;
         }
     }
 }
