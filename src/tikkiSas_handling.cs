@@ -37,7 +37,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
     public Sprite[] readyImg_new; // ready imgs
     public Sprite[] burnImg_new; // burnt imgs
 
-    PhotonView photoView;
+    PhotonView photonView;
     int upgradedNo_online;
     DataEntry DE;
 
@@ -72,8 +72,8 @@ public class tikkiSas_handling : Photon.PunBehaviour
     /// </summary>
     void Start()
     {
-        if (!GamePlayHandling.isOfflineMode)//offline changes
-            photoView = GetComponent<PhotonView>();
+        if (!GamePlayHandling.isOfflineMode)
+            photonView = GetComponent<PhotonView>();
 
 
         // Throws if no "PlayMode" object with a DataEntry exists in the scene.
@@ -104,22 +104,21 @@ public class tikkiSas_handling : Photon.PunBehaviour
         // throws.
         GetComponent<SpriteRenderer>().sprite = makingImg_new[PlayerPrefs.GetInt(upgradedKey) - 1];
 
-        if (GamePlayHandling.isOfflineMode == false)//offline changes
+        if (GamePlayHandling.isOfflineMode == false)
         {
             // Only the owner runs the cook countdown and tells others which image to show; remote
             // copies just follow the RPCs.
-            if (photoView.isOwnerActive)
+            if (photonView.isOwnerActive)
             {
-                if (photoView.isMine)
+                if (photonView.isMine)
                 {
-                    photoView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 1, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 1, PhotonNetwork.player);
                     StartCoroutine("rawReadyFunction");
                 }
             }
         }
         else
         {
-            //offline changes
             StartCoroutine("rawReadyFunction");
         }
 
@@ -298,12 +297,12 @@ public class tikkiSas_handling : Photon.PunBehaviour
             GetComponent<Animator>().enabled = true;
 
             GetComponent<Animator>().Play(PlayerPrefs.GetInt(upgradedKey).ToString()); //Image changed after animation
-            if (GamePlayHandling.isOfflineMode == false)//offline changes
+            if (GamePlayHandling.isOfflineMode == false)
             {
-                if (photoView.isMine)
+                if (photonView.isMine)
                 {
-                    photoView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 2, PhotonNetwork.player);
-                    photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 2, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
                 }
             }
 
@@ -335,7 +334,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
     /// Counts burn seconds after the item is ready. In the tutorial the counter is never advanced,
     /// so this loops forever and the item never burns.
     /// </summary>
-    IEnumerator rawBurnFunction() // offline changes
+    IEnumerator rawBurnFunction()
     {
         // The flag makes the ready sound play only on the first pass, because the coroutine
         // restarts itself each second.
@@ -416,12 +415,12 @@ public class tikkiSas_handling : Photon.PunBehaviour
                 }
             }
             GetComponent<Animator>().enabled = false;
-            if (GamePlayHandling.isOfflineMode == false)//offline changes
+            if (GamePlayHandling.isOfflineMode == false)
             {
-                if (photoView.isMine)
+                if (photonView.isMine)
                 {
-                    photoView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 3, PhotonNetwork.player);
-                    photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasImg", PhotonTargets.Others, upgradedNo_online, 3, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
                 }
             }
             StopCoroutine("rawBurnFunction");
@@ -507,12 +506,12 @@ public class tikkiSas_handling : Photon.PunBehaviour
 
                   });
             }
-            if (GamePlayHandling.isOfflineMode == false)//offline changes
+            if (GamePlayHandling.isOfflineMode == false)
             {
-                if (photoView.isMine)
+                if (photonView.isMine)
                 {
                     // Clears smoke on remote copies as soon as the item is picked up.
-                    photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, false, true, upgradedNo_online, PhotonNetwork.player);
+                    photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, false, true, upgradedNo_online, PhotonNetwork.player);
                 }
             }
         }
@@ -539,29 +538,29 @@ public class tikkiSas_handling : Photon.PunBehaviour
             burgers[2] = raw_data.burger3;
         }
 
-        foreach (GameObject pp in burgers)
+        foreach (GameObject burger in burgers)
         {
-            if (pp != null)
+            if (burger != null)
             {
-                if (pp.tag == "Filled")
+                if (burger.tag == "Filled")
                 {
                     transform.Find("makingSmoke").gameObject.SetActive(false);
                     transform.Find("burningSmoke").gameObject.SetActive(false);
                     GetComponent<Animator>().enabled = false;
                     // Retagged and no longer tappable before the tween starts, so a second tap
                     // during the 0.05 s move cannot send it to this or another bun.
-                    pp.tag = "Filled+Tikki";
+                    burger.tag = "Filled+Tikki";
                     isCanDrag = false;
                     Timer.SetActive(false);
-                    LeanTween.move(gameObject, pp.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
+                    LeanTween.move(gameObject, burger.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
                     {
                         isCollide = true;
                         isDropped = false;
-                        selected_obj = pp.gameObject;
+                        selected_obj = burger.gameObject;
                         if (selected_obj.GetComponent<itemsHandling>() != null)
                         {
                             initialScale = selected_obj.GetComponent<itemsHandling>().initial_scale;
-                            MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;// 124 (particular for script generated items scaling)
+                            MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;
                             selected_obj.transform.localScale = initialScale;
                         }
                         else
@@ -583,21 +582,21 @@ public class tikkiSas_handling : Photon.PunBehaviour
         {
             if (isReady)
             {
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
+                        photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
                     }
                 }
             }
             else if (isBurnt)
             {
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
+                        photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
                     }
                 }
             }
@@ -622,27 +621,27 @@ public class tikkiSas_handling : Photon.PunBehaviour
         {
             sausages[2] = raw_data.sausage3;
         }
-        foreach (GameObject pp in sausages)
+        foreach (GameObject sausage in sausages)
         {
-            if (pp != null)
+            if (sausage != null)
             {
-                if (pp.tag == "Filled")
+                if (sausage.tag == "Filled")
                 {
                     transform.Find("makingSmoke").gameObject.SetActive(false);
                     transform.Find("burningSmoke").gameObject.SetActive(false);
                     GetComponent<Animator>().enabled = false;
-                    pp.tag = "Filled+Sas";
+                    sausage.tag = "Filled+Sas";
                     isCanDrag = false;
                     Timer.SetActive(false);
-                    LeanTween.move(gameObject, pp.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
+                    LeanTween.move(gameObject, sausage.transform.position, 0.05f).setEase(LeanTweenType.linear).setOnComplete(() =>
                     {
                         isCollide = true;
                         isDropped = false;
-                        selected_obj = pp.gameObject;
+                        selected_obj = sausage.gameObject;
                         if (selected_obj.GetComponent<itemsHandling>() != null)
                         {
                             initialScale = selected_obj.GetComponent<itemsHandling>().initial_scale;
-                            MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;// 124 (particular for script generated items scaling)
+                            MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;
                             selected_obj.transform.localScale = initialScale;
                         }
                         else
@@ -660,21 +659,21 @@ public class tikkiSas_handling : Photon.PunBehaviour
         {
             if (isReady)
             {
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
+                        photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, true, false, false, upgradedNo_online, PhotonNetwork.player);
                     }
                 }
             }
             else if (isBurnt)
             {
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
+                        photonView.RPC("changeTikkiSasSmoke", PhotonTargets.Others, false, true, false, upgradedNo_online, PhotonNetwork.player);
                     }
                 }
             }
@@ -750,7 +749,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
     /// Finishes a move: onto a bun it turns on the matching child image and removes this item; into
     /// the bin it shuts the lid. Both paths tell others to destroy their copy.
     /// </summary>
-    void checkAfterDrop() // offline chnges
+    void checkAfterDrop()
     {
         if (isCollide == true)
         {
@@ -764,7 +763,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
                 if (selected_obj.GetComponent<itemsHandling>() != null)
                 {
                     initialScale = selected_obj.GetComponent<itemsHandling>().initial_scale;
-                    MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;// 124 (particular for script generated items scaling)
+                    MovingScale = selected_obj.GetComponent<itemsHandling>().Moving_Scale;
                     selected_obj.transform.localScale = initialScale;
                     selected_obj.GetComponent<itemsHandling>().changeBurgerSasImg_local();
                 }
@@ -786,11 +785,11 @@ public class tikkiSas_handling : Photon.PunBehaviour
                     // started on the other object.
                     GetComponent<SpriteRenderer>().enabled = false;
                 }
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("destroyMetikkisas", PhotonTargets.Others, PhotonNetwork.player);
+                        photonView.RPC("destroyMetikkisas", PhotonTargets.Others, PhotonNetwork.player);
                     }
                 }
                 Destroy(this.gameObject, 0.1f);
@@ -806,11 +805,11 @@ public class tikkiSas_handling : Photon.PunBehaviour
                 {
                     GetComponent<SpriteRenderer>().enabled = false;
                 }
-                if (GamePlayHandling.isOfflineMode == false)//offline changes
+                if (GamePlayHandling.isOfflineMode == false)
                 {
-                    if (photoView.isMine)
+                    if (photonView.isMine)
                     {
-                        photoView.RPC("destroyMetikkisas", PhotonTargets.Others, PhotonNetwork.player);
+                        photonView.RPC("destroyMetikkisas", PhotonTargets.Others, PhotonNetwork.player);
                     }
                 }
                 Destroy(this.gameObject, 0.1f);
