@@ -37,7 +37,7 @@ public class Engine : Photon.PunBehaviour
     // Static reference to the instance.
     public static Engine Instance;
 
-    private int levelScore;
+    private int levelrandom_no;
 
     void Awake()
     {
@@ -85,10 +85,9 @@ public class Engine : Photon.PunBehaviour
     {
         if (isConnecting)
         {
-            ExitGames.Client.Photon.Hashtable expectedCustomRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "map", (int)map_no } };
-            // Only rooms with the same "map" value and 2 max players match; 2 equals
-            // maxPlayersPerRoom.
-            PhotonNetwork.JoinRandomRoom(expectedCustomRoomProperties, 2);
+            ExitGames.Client.Photon.Hashtable expectedCustomRoomProperties = new ExitGames.Client.Photon.Hashtable() { { "map", map_no } };
+            // Only rooms with the same "map" value and maxPlayersPerRoom max players match.
+            PhotonNetwork.JoinRandomRoom(expectedCustomRoomProperties, maxPlayersPerRoom);
         }
     }
 
@@ -109,7 +108,7 @@ public class Engine : Photon.PunBehaviour
             options.IsVisible = true;
             options.IsOpen = true;
             options.MaxPlayers = maxPlayersPerRoom;
-            ExitGames.Client.Photon.Hashtable customProp = new ExitGames.Client.Photon.Hashtable() { { "map", (int)map_no } };
+            ExitGames.Client.Photon.Hashtable customProp = new ExitGames.Client.Photon.Hashtable() { { "map", map_no } };
             options.CustomRoomProperties = customProp;
 
             PlayerPrefs.SetInt("DataEntry.levelcurrent_earning", 0);
@@ -144,7 +143,7 @@ public class Engine : Photon.PunBehaviour
         // an int or this cast throws.
         if (PhotonNetwork.room != null && PhotonNetwork.room.customProperties.ContainsKey("levelrandom_no"))
         {
-            levelScore = (int)PhotonNetwork.room.customProperties["levelrandom_no"];
+            levelrandom_no = (int)PhotonNetwork.room.customProperties["levelrandom_no"];
 
             // this is not offline mode
             GamePlayHandling.isOfflineMode = false;
@@ -225,7 +224,7 @@ public class Engine : Photon.PunBehaviour
         // Same checks as OnJoinedRoom, but the scene is not loaded here.
         if (PhotonNetwork.room != null && PhotonNetwork.room.customProperties.ContainsKey("levelrandom_no"))
         {
-            levelScore = (int)PhotonNetwork.room.customProperties["levelrandom_no"];
+            levelrandom_no = (int)PhotonNetwork.room.customProperties["levelrandom_no"];
 
             // this is not offline mode
             GamePlayHandling.isOfflineMode = false;

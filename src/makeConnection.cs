@@ -68,7 +68,7 @@ public class makeConnection : Photon.PunBehaviour
 
             PhotonNetwork.player.SetCustomProperties(c, null, false);
 
-              PhotonNetwork.JoinRandomRoom (c,2);
+              PhotonNetwork.JoinRandomRoom (c,Engine.maxPlayersPerRoom);
 
         } else {
 		Debug.Log ("ConnectUsingSettings...");
