@@ -499,7 +499,7 @@ public class DataEntry : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Packs the player's upgrade state into a '#'-separated string of 24 integers for the
+	/// Packs the player's upgrade state into a '#'-separated string of 26 integers for the
 	/// opponent. The field order matches the *_online fields from tikkiPanCount_online down to
 	/// hotdogPlaceCount_online, so the receiver must split the string in this exact order. For
 	/// example, a start with two tikki pans at level 1 begins "2#1#...". Adding, removing or
@@ -507,7 +507,7 @@ public class DataEntry : MonoBehaviour {
 	/// </summary>
 	public string sendUpgradeValueToOtherPlayer()
 	{
-		string sasUpgradeString = PlayerPrefs.GetInt("TikkiPanCount_first").ToString() + "#" + PlayerPrefs.GetInt("TikkiPanUpgradeNo_first").ToString()
+		string upgradeString = PlayerPrefs.GetInt("TikkiPanCount_first").ToString() + "#" + PlayerPrefs.GetInt("TikkiPanUpgradeNo_first").ToString()
 			+ "#" + PlayerPrefs.GetInt("SauPanCount_first").ToString() + "#" + PlayerPrefs.GetInt("sasPanUpgradeNo_first").ToString()
 			+ "#" + PlayerPrefs.GetInt("FryCount_first").ToString()+"#"+PlayerPrefs.GetInt("fryMachineUpgradeNo_first").ToString()
 			+"#"+PlayerPrefs.GetInt("DrinkMachineCount_first").ToString()+"#"+PlayerPrefs.GetInt("drinkMachineUpgradeNo_first").ToString()
@@ -520,7 +520,7 @@ public class DataEntry : MonoBehaviour {
 			+"#"+PlayerPrefs.GetInt("burgerUpdateNo_first").ToString()+"#"+PlayerPrefs.GetInt("hotdogUpdateNo_first").ToString()
 			+"#"+PlayerPrefs.GetInt("fryUpdateNo_first").ToString()+"#"+PlayerPrefs.GetInt("drinkUpdateNo_first").ToString()
 			+"#"+PlayerPrefs.GetInt("BurgerPlaceCount_first").ToString()+"#" +PlayerPrefs.GetInt("SausagePlaceCount_first").ToString();
-		return sasUpgradeString;
+		return upgradeString;
 	}
 
 
@@ -1995,46 +1995,46 @@ public class DataEntry : MonoBehaviour {
 				switch (name)
 				{
 				case "burger+tikki":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("burgerUpdateNo_first");
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("tikkiUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("burgerUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("tikkiUpdateNo_first");
 					break;
 				case "burger+tikki+lattuce":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("burgerUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("tikkiUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("lattuceUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("burgerUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("tikkiUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("lattuceUpdateNo_first");
 					break;
 				case "burger+tikki+tomato":
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("burgerUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("tikkiUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("tomatoUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("burgerUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("tikkiUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("tomatoUpdateNo_first");
 					break;
 				case "burger+tikki+tomato+lattuce":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("burgerUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("tikkiUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("tomatoUpdateNo_first");
-					sumOfItem = sumOfItem +  (int)itemUpgradeCheck ("lattuceUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("burgerUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("tikkiUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("tomatoUpdateNo_first");
+					sumOfItem = sumOfItem +  itemUpgradeCheck ("lattuceUpdateNo_first");
 					break;
 				case "fry":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("fryUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("fryUpdateNo_first");
 					break;
 				case "drink":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("drinkUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("drinkUpdateNo_first");
 					break;
 				case "sausage+sas":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("hotdogUpdateNo_first");
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("sausageUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("hotdogUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("sausageUpdateNo_first");
 					break;
 				case "sausage+sas+sauce":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("hotdogUpdateNo_first");
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("sausageUpdateNo_first");
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("ketchupUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("hotdogUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("sausageUpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("ketchupUpdateNo_first");
 					break;
 				case "cupcake1":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("cupcake1UpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("cupcake1UpdateNo_first");
 					break;
 
 				case "cupcake2":
-					sumOfItem = sumOfItem + (int)itemUpgradeCheck ("cupcake2UpdateNo_first");
+					sumOfItem = sumOfItem + itemUpgradeCheck ("cupcake2UpdateNo_first");
 					break;
 
 				}
@@ -2048,45 +2048,45 @@ public class DataEntry : MonoBehaviour {
 			switch (name)
 			{
 			case "burger+tikki":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("burgerUpdateNo_first");
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("tikkiUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("burgerUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("tikkiUpdateNo_first");
 				break;
 			case "burger+tikki+lattuce":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("burgerUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("tikkiUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("lattuceUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("burgerUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("tikkiUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("lattuceUpdateNo_first");
 				break;
 			case "burger+tikki+tomato":
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("burgerUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("tikkiUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("tomatoUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("burgerUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("tikkiUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("tomatoUpdateNo_first");
 				break;
 			case "burger+tikki+tomato+lattuce":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("burgerUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("tikkiUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("tomatoUpdateNo_first");
-				sumOfItem = sumOfItem +  (int)itemUpgradeCheck_online ("lattuceUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("burgerUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("tikkiUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("tomatoUpdateNo_first");
+				sumOfItem = sumOfItem +  itemUpgradeCheck_online ("lattuceUpdateNo_first");
 				break;
 			case "fry":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("fryUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("fryUpdateNo_first");
 				break;
 			case "drink":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("drinkUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("drinkUpdateNo_first");
 				break;
 			case "sausage+sas":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("hotdogUpdateNo_first");
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("sausageUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("hotdogUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("sausageUpdateNo_first");
 				break;
 			case "sausage+sas+sauce":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("hotdogUpdateNo_first");
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("sausageUpdateNo_first");
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("ketchupUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("hotdogUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("sausageUpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("ketchupUpdateNo_first");
 				break;
 			case "cupcake1":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("cupcake1UpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("cupcake1UpdateNo_first");
 				break;
 			case "cupcake2":
-				sumOfItem = sumOfItem + (int)itemUpgradeCheck_online ("cupcake2UpdateNo_first");
+				sumOfItem = sumOfItem + itemUpgradeCheck_online ("cupcake2UpdateNo_first");
 				break;
 
 			}
