@@ -67,7 +67,7 @@ public class raw_data : Photon.MonoBehaviour {
 		Maxtym = 100f;
 		CurrentFryTym = Maxtym;
 		// The fry countdown starts at Maxtym (100) and loses MakingFrytym every 0.1 s. After the
-		// inversion on line 78 the step is 10 / (FryMakingTime - 1.5). For a making time of 6.5
+		// inversion below the step is 10 / (FryMakingTime - 1.5). For a making time of 6.5
 		// the step is 2, so the ring empties in 50 ticks, about 5 s.
 		MakingFrytym = (PlayerPrefs.GetInt ("FryMakingTime_first") - 1.5f) / 10f;//10 = Max delay
 		CurrentDrinkTym = Maxtym;
@@ -238,8 +238,8 @@ public class raw_data : Photon.MonoBehaviour {
 				}
 			}
 
-			// Both the fry batch and the ring countdown are restarted by name. Going by the Update
-			// check on line 99, the ring is drawn only on the object named "Fry_maker".
+			// Both the fry batch and the ring countdown are restarted by name. Going by the check
+			// in Update, the ring is drawn only on the object named "Fry_maker".
 			if (condition) {
 				// Set before the coroutines start, so more taps during a batch fall through the
 				// !isMaking check.
@@ -624,19 +624,17 @@ public class raw_data : Photon.MonoBehaviour {
 			place1.tag = "Filled";
 			sausage1.GetComponent<itemsHandling> ().PlaceNo = 1;
             SoundManager.Static.TableItemTapSoundPlay();
-            // The sausage view IDs reuse the burger variable names, but the data is sent with code
-            // 4.
             if (!GamePlayHandling.isOfflineMode) {
 				sausage1.AddComponent<PhotonView> ();
 
-				int burgerAssetViewID = PhotonNetwork.AllocateViewID ();
-				sausage1.GetComponent<PhotonView> ().viewID = burgerAssetViewID;
+				int sausageAssetViewID = PhotonNetwork.AllocateViewID ();
+				sausage1.GetComponent<PhotonView> ().viewID = sausageAssetViewID;
 				sausage1.GetComponent<PhotonView> ().ObservedComponents = new List<Component> ();
 				sausage1.GetComponent<PhotonView> ().ObservedComponents.Add (sausage1.transform);
 				sausage1.GetComponent<PhotonView> ().synchronization = ViewSynchronization.Unreliable;
 				sausage1.GetComponent<PhotonView> ().onSerializeTransformOption = OnSerializeTransform.OnlyPosition;
 
-				SRPC.sendRPC_data (4, "sausage", burgerAssetViewID, sausage1.transform.position, sausage1.transform.localScale);
+				SRPC.sendRPC_data (4, "sausage", sausageAssetViewID, sausage1.transform.position, sausage1.transform.localScale);
 
 			}
 
@@ -657,14 +655,14 @@ public class raw_data : Photon.MonoBehaviour {
             if (!GamePlayHandling.isOfflineMode) {
 				sausage2.AddComponent<PhotonView> ();
 
-				int burgerAssetViewID = PhotonNetwork.AllocateViewID ();
-				sausage2.GetComponent<PhotonView> ().viewID = burgerAssetViewID;
+				int sausageAssetViewID = PhotonNetwork.AllocateViewID ();
+				sausage2.GetComponent<PhotonView> ().viewID = sausageAssetViewID;
 				sausage2.GetComponent<PhotonView> ().ObservedComponents = new List<Component> ();
 				sausage2.GetComponent<PhotonView> ().ObservedComponents.Add (sausage2.transform);
 				sausage2.GetComponent<PhotonView> ().synchronization = ViewSynchronization.Unreliable;
 				sausage2.GetComponent<PhotonView> ().onSerializeTransformOption = OnSerializeTransform.OnlyPosition;
 
-				SRPC.sendRPC_data (4, "sausage", burgerAssetViewID, sausage2.transform.position, sausage2.transform.localScale);
+				SRPC.sendRPC_data (4, "sausage", sausageAssetViewID, sausage2.transform.position, sausage2.transform.localScale);
 
 			}
 
@@ -686,14 +684,14 @@ public class raw_data : Photon.MonoBehaviour {
             if (!GamePlayHandling.isOfflineMode) {
 				sausage3.AddComponent<PhotonView> ();
 
-				int burgerAssetViewID = PhotonNetwork.AllocateViewID ();
-				sausage3.GetComponent<PhotonView> ().viewID = burgerAssetViewID;
+				int sausageAssetViewID = PhotonNetwork.AllocateViewID ();
+				sausage3.GetComponent<PhotonView> ().viewID = sausageAssetViewID;
 				sausage3.GetComponent<PhotonView> ().ObservedComponents = new List<Component> ();
 				sausage3.GetComponent<PhotonView> ().ObservedComponents.Add (sausage3.transform);
 				sausage3.GetComponent<PhotonView> ().synchronization = ViewSynchronization.Unreliable;
 				sausage3.GetComponent<PhotonView> ().onSerializeTransformOption = OnSerializeTransform.OnlyPosition;
 
-				SRPC.sendRPC_data (4, "sausage", burgerAssetViewID, sausage3.transform.position, sausage3.transform.localScale);
+				SRPC.sendRPC_data (4, "sausage", sausageAssetViewID, sausage3.transform.position, sausage3.transform.localScale);
 
 			}
 
