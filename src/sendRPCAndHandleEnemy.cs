@@ -368,30 +368,30 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
     /// merge and clamping as setGamePlayData, but it skips the opponent's kitchen view and does not
     /// rewrite the room properties.
     /// </summary>
-    void setForceFullyGameData(string ss)
+    void setForceFullyGameData(string upgradeString)
     {
 
-        int[] nn = ParseUpgradeValues(ss);
+        int[] upgradeValues = ParseUpgradeValues(upgradeString);
         // A missing or malformed string stops here, so the level is not started; the send block
         // is still cleared two seconds later.
-        if (nn == null)
+        if (upgradeValues == null)
         {
             Invoke("WaitForTwoSeconds", 2f);
             return;
         }
 
-        if (nn[0] > PlayerPrefs.GetInt("TikkiPanCount_first"))
+        if (upgradeValues[0] > PlayerPrefs.GetInt("TikkiPanCount_first"))
         {
-            DE.tikkiPanCount_online = nn[0];
+            DE.tikkiPanCount_online = upgradeValues[0];
         }
         else
         {
             DE.tikkiPanCount_online = PlayerPrefs.GetInt("TikkiPanCount_first");
         }
 
-        if (nn[1] > PlayerPrefs.GetInt("TikkiPanUpgradeNo_first"))
+        if (upgradeValues[1] > PlayerPrefs.GetInt("TikkiPanUpgradeNo_first"))
         {
-            DE.tikkiPanUpgradeNo_online = nn[1];
+            DE.tikkiPanUpgradeNo_online = upgradeValues[1];
         }
         else
         {
@@ -400,216 +400,216 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
 
 
 
-        if (nn[2] > PlayerPrefs.GetInt("SauPanCount_first"))
+        if (upgradeValues[2] > PlayerPrefs.GetInt("SauPanCount_first"))
         {
-            DE.sasPanCount_online = nn[2];
+            DE.sasPanCount_online = upgradeValues[2];
         }
         else
         {
             DE.sasPanCount_online = PlayerPrefs.GetInt("SauPanCount_first");
         }
 
-        if (nn[3] > PlayerPrefs.GetInt("sasPanUpgradeNo_first"))
+        if (upgradeValues[3] > PlayerPrefs.GetInt("sasPanUpgradeNo_first"))
         {
-            DE.sasPanUpgradeNo_online = nn[3];
+            DE.sasPanUpgradeNo_online = upgradeValues[3];
         }
         else
         {
             DE.sasPanUpgradeNo_online = PlayerPrefs.GetInt("sasPanUpgradeNo_first");
         }
 
-        if (nn[4] > PlayerPrefs.GetInt("FryCount_first"))
+        if (upgradeValues[4] > PlayerPrefs.GetInt("FryCount_first"))
         {
-            DE.fryMachineCount_online = nn[4];
+            DE.fryMachineCount_online = upgradeValues[4];
         }
         else
         {
             DE.fryMachineCount_online = PlayerPrefs.GetInt("FryCount_first");
         }
 
-        if (nn[5] > PlayerPrefs.GetInt("fryMachineUpgradeNo_first"))
+        if (upgradeValues[5] > PlayerPrefs.GetInt("fryMachineUpgradeNo_first"))
         {
-            DE.fryMachineUpgradeNo_online = nn[5];
+            DE.fryMachineUpgradeNo_online = upgradeValues[5];
         }
         else
         {
             DE.fryMachineUpgradeNo_online = PlayerPrefs.GetInt("fryMachineUpgradeNo_first");
         }
 
-        if (nn[6] > PlayerPrefs.GetInt("DrinkMachineCount_first"))
+        if (upgradeValues[6] > PlayerPrefs.GetInt("DrinkMachineCount_first"))
         {
-            DE.drinkMachineCount_online = nn[6];
+            DE.drinkMachineCount_online = upgradeValues[6];
         }
         else
         {
             DE.drinkMachineCount_online = PlayerPrefs.GetInt("DrinkMachineCount_first");
         }
 
-        if (nn[7] > PlayerPrefs.GetInt("drinkMachineUpgradeNo_first"))
+        if (upgradeValues[7] > PlayerPrefs.GetInt("drinkMachineUpgradeNo_first"))
         {
-            DE.drinkMachineUpgradeNo_online = nn[7];
+            DE.drinkMachineUpgradeNo_online = upgradeValues[7];
         }
         else
         {
             DE.drinkMachineUpgradeNo_online = PlayerPrefs.GetInt("drinkMachineUpgradeNo_first");
         }
         
-        if (nn[8] > PlayerPrefs.GetInt("isCupcake1Bought"))
+        if (upgradeValues[8] > PlayerPrefs.GetInt("isCupcake1Bought"))
         {
-            DE.iscupcake1Bought_online = nn[8];
+            DE.iscupcake1Bought_online = upgradeValues[8];
         }
         else
         {
             DE.iscupcake1Bought_online = PlayerPrefs.GetInt("isCupcake1Bought");
         }
 
-        if (nn[9] > PlayerPrefs.GetInt("cupcake1UpdateNo_first"))
+        if (upgradeValues[9] > PlayerPrefs.GetInt("cupcake1UpdateNo_first"))
         {
-            DE.cupcake1UpgradeNo_online = nn[9];
+            DE.cupcake1UpgradeNo_online = upgradeValues[9];
         }
         else
         {
             DE.cupcake1UpgradeNo_online = PlayerPrefs.GetInt("cupcake1UpdateNo_first");
         }
 
-        if (nn[10] > PlayerPrefs.GetInt("isCupcake2Bought"))
+        if (upgradeValues[10] > PlayerPrefs.GetInt("isCupcake2Bought"))
         {
-            DE.iscupcake2Bought_online = nn[10];
+            DE.iscupcake2Bought_online = upgradeValues[10];
         }
         else
         {
             DE.iscupcake2Bought_online = PlayerPrefs.GetInt("isCupcake2Bought");
         }
 
-        if (nn[11] > PlayerPrefs.GetInt("cupcake2UpdateNo_first"))
+        if (upgradeValues[11] > PlayerPrefs.GetInt("cupcake2UpdateNo_first"))
         {
-            DE.cupcake2UpgradeNo_online = nn[11];
+            DE.cupcake2UpgradeNo_online = upgradeValues[11];
         }
         else
         {
             DE.cupcake2UpgradeNo_online = PlayerPrefs.GetInt("cupcake2UpdateNo_first");
         }
 
-        if (nn[12] > PlayerPrefs.GetInt("isTomatoBought"))
+        if (upgradeValues[12] > PlayerPrefs.GetInt("isTomatoBought"))
         {
-            DE.isTomatoBought_online = nn[12];
+            DE.isTomatoBought_online = upgradeValues[12];
         }
         else
         {
             DE.isTomatoBought_online = PlayerPrefs.GetInt("isTomatoBought");
         }
 
-        if (nn[13] > PlayerPrefs.GetInt("tomatoUpdateNo_first"))
+        if (upgradeValues[13] > PlayerPrefs.GetInt("tomatoUpdateNo_first"))
         {
-            DE.tomatoUpdateNo_online = nn[13];
+            DE.tomatoUpdateNo_online = upgradeValues[13];
         }
         else
         {
             DE.tomatoUpdateNo_online = PlayerPrefs.GetInt("tomatoUpdateNo_first");
         }
 
-        if (nn[14] > PlayerPrefs.GetInt("isLattuceBought"))
+        if (upgradeValues[14] > PlayerPrefs.GetInt("isLattuceBought"))
         {
-            DE.isLattuceBought_online = nn[14];
+            DE.isLattuceBought_online = upgradeValues[14];
         }
         else
         {
             DE.isLattuceBought_online = PlayerPrefs.GetInt("isLattuceBought");
         }
 
-        if (nn[15] > PlayerPrefs.GetInt("lattuceUpdateNo_first"))
+        if (upgradeValues[15] > PlayerPrefs.GetInt("lattuceUpdateNo_first"))
         {
-            DE.lattuceUpdateNo_online = nn[15];
+            DE.lattuceUpdateNo_online = upgradeValues[15];
         }
         else
         {
             DE.lattuceUpdateNo_online = PlayerPrefs.GetInt("lattuceUpdateNo_first");
         }
 
-        if (nn[16] > PlayerPrefs.GetInt("isSauceBought"))
+        if (upgradeValues[16] > PlayerPrefs.GetInt("isSauceBought"))
         {
-            DE.isSauceBought_online = nn[16];
+            DE.isSauceBought_online = upgradeValues[16];
         }
         else
         {
             DE.isSauceBought_online = PlayerPrefs.GetInt("isSauceBought");
         }
 
-        if (nn[17] > PlayerPrefs.GetInt("ketchupUpdateNo_first"))
+        if (upgradeValues[17] > PlayerPrefs.GetInt("ketchupUpdateNo_first"))
         {
-            DE.ketchupUpdateNo_online = nn[17];
+            DE.ketchupUpdateNo_online = upgradeValues[17];
         }
         else
         {
             DE.ketchupUpdateNo_online = PlayerPrefs.GetInt("ketchupUpdateNo_first");
         }
 
-        if (nn[18] > PlayerPrefs.GetInt("tikkiUpdateNo_first"))
+        if (upgradeValues[18] > PlayerPrefs.GetInt("tikkiUpdateNo_first"))
         {
-            DE.tikkiUpdateNo_online = nn[18];
+            DE.tikkiUpdateNo_online = upgradeValues[18];
         }
         else
         {
             DE.tikkiUpdateNo_online = PlayerPrefs.GetInt("tikkiUpdateNo_first");
         }
 
-        if (nn[19] > PlayerPrefs.GetInt("sausageUpdateNo_first"))
+        if (upgradeValues[19] > PlayerPrefs.GetInt("sausageUpdateNo_first"))
         {
-            DE.sausageUpdateNo_online = nn[19];
+            DE.sausageUpdateNo_online = upgradeValues[19];
         }
         else
         {
             DE.sausageUpdateNo_online = PlayerPrefs.GetInt("sausageUpdateNo_first");
         }
 
-        if (nn[20] > PlayerPrefs.GetInt("burgerUpdateNo_first"))
+        if (upgradeValues[20] > PlayerPrefs.GetInt("burgerUpdateNo_first"))
         {
-            DE.burgerUpdateNo_online = nn[20];
+            DE.burgerUpdateNo_online = upgradeValues[20];
         }
         else
         {
             DE.burgerUpdateNo_online = PlayerPrefs.GetInt("burgerUpdateNo_first");
         }
 
-        if (nn[21] > PlayerPrefs.GetInt("hotdogUpdateNo_first"))
+        if (upgradeValues[21] > PlayerPrefs.GetInt("hotdogUpdateNo_first"))
         {
-            DE.hotdogUpdateNo_online = nn[21];
+            DE.hotdogUpdateNo_online = upgradeValues[21];
         }
         else
         {
             DE.hotdogUpdateNo_online = PlayerPrefs.GetInt("hotdogUpdateNo_first");
         }
 
-        if (nn[22] > PlayerPrefs.GetInt("fryUpdateNo_first"))
+        if (upgradeValues[22] > PlayerPrefs.GetInt("fryUpdateNo_first"))
         {
-            DE.fryUpgradeNo_online = nn[22];
+            DE.fryUpgradeNo_online = upgradeValues[22];
         }
         else
         {
             DE.fryUpgradeNo_online = PlayerPrefs.GetInt("fryUpdateNo_first");
         }
 
-        if (nn[23] > PlayerPrefs.GetInt("drinkUpdateNo_first"))
+        if (upgradeValues[23] > PlayerPrefs.GetInt("drinkUpdateNo_first"))
         {
-            DE.drinkUpgradeNo_online = nn[23];
+            DE.drinkUpgradeNo_online = upgradeValues[23];
         }
         else
         {
             DE.drinkUpgradeNo_online = PlayerPrefs.GetInt("drinkUpdateNo_first");
         }
 
-        if (nn[24] > PlayerPrefs.GetInt("BurgerPlaceCount_first"))
+        if (upgradeValues[24] > PlayerPrefs.GetInt("BurgerPlaceCount_first"))
         {
-            DE.burgerPlaceCount_online = nn[24];
+            DE.burgerPlaceCount_online = upgradeValues[24];
         }
         else
         {
             DE.burgerPlaceCount_online = PlayerPrefs.GetInt("BurgerPlaceCount_first");
         }
 
-        if (nn[25] > PlayerPrefs.GetInt("SausagePlaceCount_first"))
+        if (upgradeValues[25] > PlayerPrefs.GetInt("SausagePlaceCount_first"))
         {
-            DE.hotdogPlaceCount_online = nn[25];
+            DE.hotdogPlaceCount_online = upgradeValues[25];
         }
         else
         {
@@ -738,16 +738,16 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
     /// <summary>
     /// Sets the game play data.
     /// </summary>
-    /// <param name="ss">Limit values of each items.</param>
+    /// <param name="upgradeString">Limit values of each items.</param>
     /// <param name="pp">player detail.</param>
     [PunRPC]
-    void setGamePlayData(string ss, PhotonPlayer pp)
+    void setGamePlayData(string upgradeString, PhotonPlayer pp)
     {
 
-        Debug.Log("data :" + ss);
-        int[] nn = ParseUpgradeValues(ss);
+        Debug.Log("data :" + upgradeString);
+        int[] upgradeValues = ParseUpgradeValues(upgradeString);
         // A malformed string is ignored and the level is not started.
-        if (nn == null)
+        if (upgradeValues == null)
         {
             return;
         }
@@ -756,18 +756,18 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
         // value. Both players run this on each other's string, so both end up with the same
         // per-field maximum. For example, an opponent with 2 tikki pans against a local 1 gives 2
         // on both sides. The other 25 fields follow the same rule.
-        if (nn[0] > PlayerPrefs.GetInt("TikkiPanCount_first"))
+        if (upgradeValues[0] > PlayerPrefs.GetInt("TikkiPanCount_first"))
         {
-            DE.tikkiPanCount_online = nn[0];
+            DE.tikkiPanCount_online = upgradeValues[0];
         }
         else
         {
             DE.tikkiPanCount_online = PlayerPrefs.GetInt("TikkiPanCount_first");
         }
 
-        if (nn[1] > PlayerPrefs.GetInt("TikkiPanUpgradeNo_first"))
+        if (upgradeValues[1] > PlayerPrefs.GetInt("TikkiPanUpgradeNo_first"))
         {
-            DE.tikkiPanUpgradeNo_online = nn[1];
+            DE.tikkiPanUpgradeNo_online = upgradeValues[1];
         }
         else
         {
@@ -776,216 +776,216 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
 
 
 
-        if (nn[2] > PlayerPrefs.GetInt("SauPanCount_first"))
+        if (upgradeValues[2] > PlayerPrefs.GetInt("SauPanCount_first"))
         {
-            DE.sasPanCount_online = nn[2];
+            DE.sasPanCount_online = upgradeValues[2];
         }
         else
         {
             DE.sasPanCount_online = PlayerPrefs.GetInt("SauPanCount_first");
         }
 
-        if (nn[3] > PlayerPrefs.GetInt("sasPanUpgradeNo_first"))
+        if (upgradeValues[3] > PlayerPrefs.GetInt("sasPanUpgradeNo_first"))
         {
-            DE.sasPanUpgradeNo_online = nn[3];
+            DE.sasPanUpgradeNo_online = upgradeValues[3];
         }
         else
         {
             DE.sasPanUpgradeNo_online = PlayerPrefs.GetInt("sasPanUpgradeNo_first");
         }
 
-        if (nn[4] > PlayerPrefs.GetInt("FryCount_first"))
+        if (upgradeValues[4] > PlayerPrefs.GetInt("FryCount_first"))
         {
-            DE.fryMachineCount_online = nn[4];
+            DE.fryMachineCount_online = upgradeValues[4];
         }
         else
         {
             DE.fryMachineCount_online = PlayerPrefs.GetInt("FryCount_first");
         }
 
-        if (nn[5] > PlayerPrefs.GetInt("fryMachineUpgradeNo_first"))
+        if (upgradeValues[5] > PlayerPrefs.GetInt("fryMachineUpgradeNo_first"))
         {
-            DE.fryMachineUpgradeNo_online = nn[5];
+            DE.fryMachineUpgradeNo_online = upgradeValues[5];
         }
         else
         {
             DE.fryMachineUpgradeNo_online = PlayerPrefs.GetInt("fryMachineUpgradeNo_first");
         }
 
-        if (nn[6] > PlayerPrefs.GetInt("DrinkMachineCount_first"))
+        if (upgradeValues[6] > PlayerPrefs.GetInt("DrinkMachineCount_first"))
         {
-            DE.drinkMachineCount_online = nn[6];
+            DE.drinkMachineCount_online = upgradeValues[6];
         }
         else
         {
             DE.drinkMachineCount_online = PlayerPrefs.GetInt("DrinkMachineCount_first");
         }
 
-        if (nn[7] > PlayerPrefs.GetInt("drinkMachineUpgradeNo_first"))
+        if (upgradeValues[7] > PlayerPrefs.GetInt("drinkMachineUpgradeNo_first"))
         {
-            DE.drinkMachineUpgradeNo_online = nn[7];
+            DE.drinkMachineUpgradeNo_online = upgradeValues[7];
         }
         else
         {
             DE.drinkMachineUpgradeNo_online = PlayerPrefs.GetInt("drinkMachineUpgradeNo_first");
         }
 
-        if (nn[8] > PlayerPrefs.GetInt("isCupcake1Bought"))
+        if (upgradeValues[8] > PlayerPrefs.GetInt("isCupcake1Bought"))
         {
-            DE.iscupcake1Bought_online = nn[8];
+            DE.iscupcake1Bought_online = upgradeValues[8];
         }
         else
         {
             DE.iscupcake1Bought_online = PlayerPrefs.GetInt("isCupcake1Bought");
         }
 
-        if (nn[9] > PlayerPrefs.GetInt("cupcake1UpdateNo_first"))
+        if (upgradeValues[9] > PlayerPrefs.GetInt("cupcake1UpdateNo_first"))
         {
-            DE.cupcake1UpgradeNo_online = nn[9];
+            DE.cupcake1UpgradeNo_online = upgradeValues[9];
         }
         else
         {
             DE.cupcake1UpgradeNo_online = PlayerPrefs.GetInt("cupcake1UpdateNo_first");
         }
 
-        if (nn[10] > PlayerPrefs.GetInt("isCupcake2Bought"))
+        if (upgradeValues[10] > PlayerPrefs.GetInt("isCupcake2Bought"))
         {
-            DE.iscupcake2Bought_online = nn[10];
+            DE.iscupcake2Bought_online = upgradeValues[10];
         }
         else
         {
             DE.iscupcake2Bought_online = PlayerPrefs.GetInt("isCupcake2Bought");
         }
 
-        if (nn[11] > PlayerPrefs.GetInt("cupcake2UpdateNo_first"))
+        if (upgradeValues[11] > PlayerPrefs.GetInt("cupcake2UpdateNo_first"))
         {
-            DE.cupcake2UpgradeNo_online = nn[11];
+            DE.cupcake2UpgradeNo_online = upgradeValues[11];
         }
         else
         {
             DE.cupcake2UpgradeNo_online = PlayerPrefs.GetInt("cupcake2UpdateNo_first");
         }
 
-        if (nn[12] > PlayerPrefs.GetInt("isTomatoBought"))
+        if (upgradeValues[12] > PlayerPrefs.GetInt("isTomatoBought"))
         {
-            DE.isTomatoBought_online = nn[12];
+            DE.isTomatoBought_online = upgradeValues[12];
         }
         else
         {
             DE.isTomatoBought_online = PlayerPrefs.GetInt("isTomatoBought");
         }
 
-        if (nn[13] > PlayerPrefs.GetInt("tomatoUpdateNo_first"))
+        if (upgradeValues[13] > PlayerPrefs.GetInt("tomatoUpdateNo_first"))
         {
-            DE.tomatoUpdateNo_online = nn[13];
+            DE.tomatoUpdateNo_online = upgradeValues[13];
         }
         else
         {
             DE.tomatoUpdateNo_online = PlayerPrefs.GetInt("tomatoUpdateNo_first");
         }
 
-        if (nn[14] > PlayerPrefs.GetInt("isLattuceBought"))
+        if (upgradeValues[14] > PlayerPrefs.GetInt("isLattuceBought"))
         {
-            DE.isLattuceBought_online = nn[14];
+            DE.isLattuceBought_online = upgradeValues[14];
         }
         else
         {
             DE.isLattuceBought_online = PlayerPrefs.GetInt("isLattuceBought");
         }
 
-        if (nn[15] > PlayerPrefs.GetInt("lattuceUpdateNo_first"))
+        if (upgradeValues[15] > PlayerPrefs.GetInt("lattuceUpdateNo_first"))
         {
-            DE.lattuceUpdateNo_online = nn[15];
+            DE.lattuceUpdateNo_online = upgradeValues[15];
         }
         else
         {
             DE.lattuceUpdateNo_online = PlayerPrefs.GetInt("lattuceUpdateNo_first");
         }
 
-        if (nn[16] > PlayerPrefs.GetInt("isSauceBought"))
+        if (upgradeValues[16] > PlayerPrefs.GetInt("isSauceBought"))
         {
-            DE.isSauceBought_online = nn[16];
+            DE.isSauceBought_online = upgradeValues[16];
         }
         else
         {
             DE.isSauceBought_online = PlayerPrefs.GetInt("isSauceBought");
         }
 
-        if (nn[17] > PlayerPrefs.GetInt("ketchupUpdateNo_first"))
+        if (upgradeValues[17] > PlayerPrefs.GetInt("ketchupUpdateNo_first"))
         {
-            DE.ketchupUpdateNo_online = nn[17];
+            DE.ketchupUpdateNo_online = upgradeValues[17];
         }
         else
         {
             DE.ketchupUpdateNo_online = PlayerPrefs.GetInt("ketchupUpdateNo_first");
         }
 
-        if (nn[18] > PlayerPrefs.GetInt("tikkiUpdateNo_first"))
+        if (upgradeValues[18] > PlayerPrefs.GetInt("tikkiUpdateNo_first"))
         {
-            DE.tikkiUpdateNo_online = nn[18];
+            DE.tikkiUpdateNo_online = upgradeValues[18];
         }
         else
         {
             DE.tikkiUpdateNo_online = PlayerPrefs.GetInt("tikkiUpdateNo_first");
         }
 
-        if (nn[19] > PlayerPrefs.GetInt("sausageUpdateNo_first"))
+        if (upgradeValues[19] > PlayerPrefs.GetInt("sausageUpdateNo_first"))
         {
-            DE.sausageUpdateNo_online = nn[19];
+            DE.sausageUpdateNo_online = upgradeValues[19];
         }
         else
         {
             DE.sausageUpdateNo_online = PlayerPrefs.GetInt("sausageUpdateNo_first");
         }
 
-        if (nn[20] > PlayerPrefs.GetInt("burgerUpdateNo_first"))
+        if (upgradeValues[20] > PlayerPrefs.GetInt("burgerUpdateNo_first"))
         {
-            DE.burgerUpdateNo_online = nn[20];
+            DE.burgerUpdateNo_online = upgradeValues[20];
         }
         else
         {
             DE.burgerUpdateNo_online = PlayerPrefs.GetInt("burgerUpdateNo_first");
         }
 
-        if (nn[21] > PlayerPrefs.GetInt("hotdogUpdateNo_first"))
+        if (upgradeValues[21] > PlayerPrefs.GetInt("hotdogUpdateNo_first"))
         {
-            DE.hotdogUpdateNo_online = nn[21];
+            DE.hotdogUpdateNo_online = upgradeValues[21];
         }
         else
         {
             DE.hotdogUpdateNo_online = PlayerPrefs.GetInt("hotdogUpdateNo_first");
         }
 
-        if (nn[22] > PlayerPrefs.GetInt("fryUpdateNo_first"))
+        if (upgradeValues[22] > PlayerPrefs.GetInt("fryUpdateNo_first"))
         {
-            DE.fryUpgradeNo_online = nn[22];
+            DE.fryUpgradeNo_online = upgradeValues[22];
         }
         else
         {
             DE.fryUpgradeNo_online = PlayerPrefs.GetInt("fryUpdateNo_first");
         }
 
-        if (nn[23] > PlayerPrefs.GetInt("drinkUpdateNo_first"))
+        if (upgradeValues[23] > PlayerPrefs.GetInt("drinkUpdateNo_first"))
         {
-            DE.drinkUpgradeNo_online = nn[23];
+            DE.drinkUpgradeNo_online = upgradeValues[23];
         }
         else
         {
             DE.drinkUpgradeNo_online = PlayerPrefs.GetInt("drinkUpdateNo_first");
         }
 
-        if (nn[24] > PlayerPrefs.GetInt("BurgerPlaceCount_first"))
+        if (upgradeValues[24] > PlayerPrefs.GetInt("BurgerPlaceCount_first"))
         {
-            DE.burgerPlaceCount_online = nn[24];
+            DE.burgerPlaceCount_online = upgradeValues[24];
         }
         else
         {
             DE.burgerPlaceCount_online = PlayerPrefs.GetInt("BurgerPlaceCount_first");
         }
 
-        if (nn[25] > PlayerPrefs.GetInt("SausagePlaceCount_first"))
+        if (upgradeValues[25] > PlayerPrefs.GetInt("SausagePlaceCount_first"))
         {
-            DE.hotdogPlaceCount_online = nn[25];
+            DE.hotdogPlaceCount_online = upgradeValues[25];
         }
         else
         {
@@ -1112,29 +1112,29 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
     }
 
 
-    private static int[] ParseUpgradeValues(string ss)
+    private static int[] ParseUpgradeValues(string upgradeString)
     {
-        if (ss == null)
+        if (upgradeString == null)
         {
             return null;
         }
         // The string must hold at least 26 '#'-separated integers, in the order
         // UpgradeValueofPlayer writes them. Extra fields are accepted and ignored by the callers.
         // A single field that is not an integer rejects the whole string.
-        string[] dd = ss.Split('#');
-        if (dd.Length < 26)
+        string[] fields = upgradeString.Split('#');
+        if (fields.Length < 26)
         {
             return null;
         }
-        int[] nn = new int[dd.Length];
-        for (int i = 0; i < dd.Length; i++)
+        int[] upgradeValues = new int[fields.Length];
+        for (int i = 0; i < fields.Length; i++)
         {
-            if (!int.TryParse(dd[i], out nn[i]))
+            if (!int.TryParse(fields[i], out upgradeValues[i]))
             {
                 return null;
             }
         }
-        return nn;
+        return upgradeValues;
     }
 
     private static bool HasUpgrade(System.Array upgrades, int upgradeNo)
@@ -1156,7 +1156,7 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
     {
         // The field order here must match the indices 0 to 25 read in setGamePlayData and
         // setForceFullyGameData. Adding, removing or reordering a field breaks both readers.
-        string ss = DE.tikkiPanCount_online.ToString() + "#" + DE.tikkiPanUpgradeNo_online.ToString() + "#"
+        string upgradeString = DE.tikkiPanCount_online.ToString() + "#" + DE.tikkiPanUpgradeNo_online.ToString() + "#"
             + DE.sasPanCount_online.ToString() + "#" + DE.sasPanUpgradeNo_online.ToString() + "#"
             + DE.fryMachineCount_online.ToString() + "#" + DE.fryMachineUpgradeNo_online.ToString() + "#"
             + DE.drinkMachineCount_online.ToString() + "#" + DE.drinkMachineUpgradeNo_online.ToString() + "#"
@@ -1170,8 +1170,8 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
             + DE.fryUpgradeNo_online.ToString() + "#" + DE.drinkUpgradeNo_online.ToString() + "#"
             + DE.burgerPlaceCount_online.ToString() + "#" + DE.hotdogPlaceCount_online.ToString();
 
-        Debug.Log("ss :" + ss);
-        return ss;
+        Debug.Log("ss :" + upgradeString);
+        return upgradeString;
     }
 
     void setGamePlayData_otherPlayer()
