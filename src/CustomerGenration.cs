@@ -109,8 +109,8 @@ public class CustomerGenration : MonoBehaviour {
 				selectRendom = 0;
 			}
 
-			int rr = Random.Range(0, initial_xPos.Length);
-			generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[rr], customer_place[custNo - 1].transform.position.y, 0f);
+			int xPosIndex = Random.Range(0, initial_xPos.Length);
+			generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[xPosIndex], customer_place[custNo - 1].transform.position.y, 0f);
 			generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().final_pos = customer_place[custNo - 1].transform.position;
 
 			generatedCustomer[custNo - 1].GetComponent<CustomerHandling> ().bill_obj = customer_place[custNo - 1].transform.Find("bill_amount").gameObject;
@@ -123,12 +123,12 @@ public class CustomerGenration : MonoBehaviour {
 
 			// The integer overload of Random.Range excludes the maximum, so the delay is a whole
 			// number of seconds from 0 to 4.
-			int tt = Random.Range (0, 5);
+			int delay = Random.Range (0, 5);
 			if (PlayerPrefsX.GetBool ("isTuotialActive")) {
-				tt = 0;
+				delay = 0;
 			}
 
-			yield return new WaitForSeconds (tt);
+			yield return new WaitForSeconds (delay);
 
 			if (!GameUIHandling.isStopEverything) {
 				generatedCustomer [custNo - 1].SetActive (true);

@@ -148,7 +148,7 @@ public class GameUIHandling : MonoBehaviour {
         // startLevel twice would start a second repeating timer.
         InvokeRepeating("levelTimer", 0f, 1);
         // The target panel is hidden after its close animation (0.5 s wait, then another 0.5 s).
-        StartCoroutine(fasle_me(target_panel));
+        StartCoroutine(closePanel(target_panel));
         SoundManager.Static.LevelStartSoundPlay();
     }
 
@@ -696,8 +696,8 @@ public class GameUIHandling : MonoBehaviour {
         isStopForPromptOnly = false;
         if (gg != null && gg.name != "bg")
             gg.GetComponent<Animator>().SetTrigger("Pressed");
-        // fasle_me waits with WaitForSeconds, so it needs timeScale 1, which is set above.
-        StartCoroutine(fasle_me(paused_panel));
+        // closePanel waits with WaitForSeconds, so it needs timeScale 1, which is set above.
+        StartCoroutine(closePanel(paused_panel));
         SoundManager.ResumeMusic("TimerRemainingSound");
         if (levelOver_panel.activeSelf && levelOver_panel.transform.Find("prompt_offline").transform.gameObject.activeSelf) {
             levelOver_panel.transform.Find("prompt_offline/Particle").gameObject.SetActive(false);
@@ -707,7 +707,7 @@ public class GameUIHandling : MonoBehaviour {
     /// Plays the child "prompt" Close animation and disables the panel a second later; gg must have
     /// a child named "prompt".
     /// </summary>
-    IEnumerator fasle_me(GameObject gg) {
+    IEnumerator closePanel(GameObject gg) {
         yield return new WaitForSeconds(0.5f);
         gg.transform.Find("prompt").GetComponent<Animator>().Play("Close");
         yield return new WaitForSeconds(0.5f);

@@ -104,6 +104,6 @@ public class onBillClick : Photon.PunBehaviour {
 
         // The bill hides itself last. The customer refresh above uses custNo, which is still set
         // at that point.
-        base.gameObject.SetActive(false);
+        gameObject.SetActive(false);
     }
 }

@@ -26,11 +26,11 @@ public class refil_cupcake : MonoBehaviour
     /// <summary>
     /// A negative value draws nothing and leaves earlier digits as they were.
     /// </summary>
-    void Coin_Value(int ST)
+    void Coin_Value(int amount)
     {
-        if (ST >= 0)
+        if (amount >= 0)
         {
-            string intval = ST.ToString();
+            string intval = amount.ToString();
             string ch = string.Empty;
             for (int i = 0; i < intval.Length; i++)
             {

@@ -333,7 +333,7 @@ public class storeFirst_panel : MonoBehaviour
         string toClick = gg.transform.parent.name;
         int underscorePos = toClick.IndexOf('_');
         toClick = toClick.Substring(0, underscorePos);
-        int clicked_level = int.Parse(toClick);
+        int clicked_row = int.Parse(toClick);
 
         // The charge is read back from the label that food_initialValue wrote.
         int btnPrice = int.Parse(gg.transform.Find("amount").GetComponent<UILabel>().text);
@@ -345,13 +345,13 @@ public class storeFirst_panel : MonoBehaviour
             total_coin.text = PlayerPrefs.GetInt("Total_Cash").ToString();
 
             // Coins are still taken when the item is already at level 3; only the level is capped.
-            if (PlayerPrefs.GetInt(fooditems_key[clicked_level - 1]) < 3)
+            if (PlayerPrefs.GetInt(fooditems_key[clicked_row - 1]) < 3)
             {
-                PlayerPrefs.SetInt(fooditems_key[clicked_level - 1], PlayerPrefs.GetInt(fooditems_key[clicked_level - 1]) + 1);
+                PlayerPrefs.SetInt(fooditems_key[clicked_row - 1], PlayerPrefs.GetInt(fooditems_key[clicked_row - 1]) + 1);
             }
 
             // Redraws only this row. The affordable count is not reset here.
-            food_initialValue(clicked_level - 1, clicked_level);
+            food_initialValue(clicked_row - 1, clicked_row);
         }
         else
         {
@@ -376,7 +376,7 @@ public class storeFirst_panel : MonoBehaviour
         string toClick = gg.transform.parent.name;
         int underscorePos = toClick.IndexOf('_');
         toClick = toClick.Substring(0, underscorePos);
-        int clicked_level = int.Parse(toClick);
+        int clicked_row = int.Parse(toClick);
 
         int btnPrice = int.Parse(gg.transform.Find("amount").GetComponent<UILabel>().text);
 
@@ -386,28 +386,28 @@ public class storeFirst_panel : MonoBehaviour
             PlayerPrefs.SetInt("Total_Cash", PlayerPrefs.GetInt("Total_Cash") - btnPrice);
             total_coin.text = PlayerPrefs.GetInt("Total_Cash").ToString();
 
-            if (PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) < 3)
+            if (PlayerPrefs.GetInt(machineitem_key[clicked_row - 1]) < 3)
             {
-                PlayerPrefs.SetInt(machineitem_key[clicked_level - 1], PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) + 1);
+                PlayerPrefs.SetInt(machineitem_key[clicked_row - 1], PlayerPrefs.GetInt(machineitem_key[clicked_row - 1]) + 1);
             }
 
             // The first fryer purchase (row 7, level now 1) also sets the fry machine upgrade
             // (index 7) to 1, and both rows are redrawn.
-            if (clicked_level == 7 && PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) == 1)
+            if (clicked_row == 7 && PlayerPrefs.GetInt(machineitem_key[clicked_row - 1]) == 1)
             {
-                PlayerPrefs.SetInt(machineitem_key[clicked_level], 1);
+                PlayerPrefs.SetInt(machineitem_key[clicked_row], 1);
 
-                machine_initialValue(clicked_level - 1, clicked_level + 1);
+                machine_initialValue(clicked_row - 1, clicked_row + 1);
             }
-            else if (clicked_level == 10 && PlayerPrefs.GetInt(machineitem_key[clicked_level - 1]) == 1)
+            else if (clicked_row == 10 && PlayerPrefs.GetInt(machineitem_key[clicked_row - 1]) == 1)
             {
-                PlayerPrefs.SetInt(machineitem_key[clicked_level - 2], 1);
+                PlayerPrefs.SetInt(machineitem_key[clicked_row - 2], 1);
 
-                machine_initialValue(clicked_level - 2, clicked_level);
+                machine_initialValue(clicked_row - 2, clicked_row);
             }
             else
             {
-                machine_initialValue(clicked_level - 1, clicked_level);
+                machine_initialValue(clicked_row - 1, clicked_row);
             }
         }
         else
@@ -433,29 +433,29 @@ public class storeFirst_panel : MonoBehaviour
 		string toClick = gg.transform.parent.name;
         int underscorePos = toClick.IndexOf('_');
         toClick = toClick.Substring(0, underscorePos);
-        int clicked_level = int.Parse(toClick);
+        int clicked_row = int.Parse(toClick);
         
-        if (clicked_level == 1)
+        if (clicked_row == 1)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[0], "payload that gets stored and returned");
         }
-        else if (clicked_level == 2)
+        else if (clicked_row == 2)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[1], "payload that gets stored and returned");
         }
-        else if (clicked_level == 3)
+        else if (clicked_row == 3)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[2], "payload that gets stored and returned");
         }
-        else if (clicked_level == 4)
+        else if (clicked_row == 4)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[3], "payload that gets stored and returned");
         }
-        else if (clicked_level == 5)
+        else if (clicked_row == 5)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[4], "payload that gets stored and returned");
         }
-        else if (clicked_level == 6)
+        else if (clicked_row == 6)
         {
             Prime31.GoogleIAB.purchaseProduct(StoreManagerScript.ItemsData[5], "payload that gets stored and returned");
         }
@@ -503,16 +503,16 @@ public class storeFirst_panel : MonoBehaviour
             string toClick = gg.transform.parent.name;
             int underscorePos = toClick.IndexOf('_');
             toClick = toClick.Substring(0, underscorePos);
-            int clicked_level = int.Parse(toClick);
+            int clicked_row = int.Parse(toClick);
 
-            if (PlayerPrefs.GetInt(fooditems_key[clicked_level - 1]) < 3)
+            if (PlayerPrefs.GetInt(fooditems_key[clicked_row - 1]) < 3)
             {
-                PlayerPrefs.SetInt(fooditems_key[clicked_level - 1], PlayerPrefs.GetInt(fooditems_key[clicked_level - 1]) + 1);
+                PlayerPrefs.SetInt(fooditems_key[clicked_row - 1], PlayerPrefs.GetInt(fooditems_key[clicked_row - 1]) + 1);
             }
 
             PlayerPrefs.SetInt(requiredKey, 1);
 
-            food_initialValue(clicked_level - 1, clicked_level);
+            food_initialValue(clicked_row - 1, clicked_row);
         }
         else
         {
