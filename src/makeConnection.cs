@@ -13,8 +13,6 @@ public class makeConnection : Photon.PunBehaviour
     public GameObject controlPanel;
     public GameObject connecingScreen;
 
-    private int levelScore;
-
     #endregion
 
    
