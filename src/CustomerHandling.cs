@@ -373,7 +373,7 @@ public class CustomerHandling : MonoBehaviour {
 	/// children equals noOfOrders.
 	/// </summary>
 	public void checkServedItem(){
-		int isCorrectOrder = 0;
+		int servedCount = 0;
 		if (currentHealth < 100) {
 			currentHealth += 20;
 			if (currentHealth > 100)
@@ -381,7 +381,7 @@ public class CustomerHandling : MonoBehaviour {
 		}
 		for (int i = 0; i < OrderPrompt.transform.childCount; i++) {
 			if (OrderPrompt.transform.GetChild (i).tag == "served") {
-				isCorrectOrder++;
+				servedCount++;
 				if (!GamePlayHandling.isOfflineMode && PhotonNetwork.room != null) {
 					// The "served" state is re-sent for every served child on each serve; hiding a
 					// child twice has no further effect.
@@ -389,7 +389,7 @@ public class CustomerHandling : MonoBehaviour {
 				}
 			}
 		}
-		if (isCorrectOrder == noOfOrders) {
+		if (servedCount == noOfOrders) {
 			DataEntry.serverdCustomer++;
 			checkAmount ();
 			transform.Find ("Order").gameObject.SetActive (false);

@@ -337,7 +337,7 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
             {
 
                 // The cast assumes the property was stored as an int, as
-                // SetLevelNunmberInHashtable stores it.
+                // SetLevelNumberInHashtable stores it.
                 levelrandom_no = (int)PhotonNetwork.room.customProperties["levelrandom_no"];
                 Debug.Log("HandleForceFullyEntry levelrandom_no " + levelrandom_no);
 
@@ -1108,7 +1108,7 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
 
         
         // This needs an active room. PhotonNetwork.room is dereferenced without a check.
-        SetLevelNunmberInHashtable();
+        SetLevelNumberInHashtable();
     }
 
 
@@ -1144,7 +1144,7 @@ public class sendRPCAndHandleEnemy : Photon.PunBehaviour
         return upgrades != null && upgradeNo > 0 && upgradeNo <= upgrades.Length;
     }
 
-    void SetLevelNunmberInHashtable()
+    void SetLevelNumberInHashtable()
     {
         // The merged values and the agreed level are stored on the room so that
         // HandleForceFullyEntry can rebuild the same match for a player who rejoins.

@@ -61,7 +61,7 @@ public class tikkiSas_handling : Photon.PunBehaviour
     int BurnTym;
 
     bool IsScaling;
-    bool isReadySoundd;
+    bool isReadySound;
 
     bool isCollide;
     GameObject selected_obj;
@@ -338,9 +338,9 @@ public class tikkiSas_handling : Photon.PunBehaviour
     {
         // The flag makes the ready sound play only on the first pass, because the coroutine
         // restarts itself each second.
-        if (isReadySoundd == false)
+        if (isReadySound == false)
         {
-            isReadySoundd = true;
+            isReadySound = true;
             SoundManager.Static.ReadySoundPlay();
         }
 
